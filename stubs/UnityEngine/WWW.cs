@@ -1,0 +1,42 @@
+// Stand-in for the engine's WWW: a real HTTP GET in the background. The setting GAME_SERVER_URL
+// (e.g. http://127.0.0.1:8080) replaces the scheme and host of every request, so the game's server
+// addresses reach the server stand-in on this machine; without it the request fails, as off-line.
+using System;
+using System.Net.Http;
+using System.Threading.Tasks;
+
+namespace UnityEngine
+{
+	public class WWW : CustomYieldInstruction, IDisposable
+	{
+		static readonly HttpClient http = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+		readonly Task task;
+		string body, err;
+		public string url { get; }
+
+		public WWW(string url)
+		{
+			this.url = url;
+			string b = Environment.GetEnvironmentVariable("GAME_SERVER_URL");
+			if (string.IsNullOrEmpty(b)) { err = "Cannot resolve destination host"; task = Task.CompletedTask; return; }
+			var u = new Uri(url);
+			string target = b.TrimEnd('/') + u.PathAndQuery;
+			task = Task.Run(async () =>
+			{
+				try
+				{
+					HttpResponseMessage r = await http.GetAsync(target);
+					string t = await r.Content.ReadAsStringAsync();
+					if (r.IsSuccessStatusCode) body = t; else err = (int)r.StatusCode + " " + r.ReasonPhrase;
+				}
+				catch (Exception e) { err = e.InnerException?.Message ?? e.Message; }
+			});
+		}
+		public bool isDone => task.IsCompleted;
+		public string error => isDone ? err : null;
+		public string text => isDone ? body ?? "" : "";
+		public override bool keepWaiting => !isDone;
+		public void Dispose() { }
+		public static string EscapeURL(string s) => Uri.EscapeDataString(s ?? "");
+	}
+}

@@ -1,0 +1,33 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Each test starts from a reset engine and an empty profile in its own temp folder.</summary>
+public abstract class GameTest : IDisposable
+{
+	protected readonly string DataPath = Path.Combine(Path.GetTempPath(), "lander-test-" + Guid.NewGuid().ToString("N"));
+
+	protected GameTest() { Debug.Output = null; Directory.CreateDirectory(DataPath); }
+
+	/// <summary>Starts the game as the host does: LogoLoco on the profile in DataPath.</summary>
+	protected void Boot() => Host.Boot(DataPath);
+
+	/// <summary>Writes profile keys before the game starts, as an earlier run would have.</summary>
+	protected void Profile(Action write)
+	{
+		Engine.Reset();
+		Application.SetDataPath(DataPath);
+		write();
+	}
+
+	protected static string Scene => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
+
+	public void Dispose()
+	{
+		Engine.Reset();
+		try { Directory.Delete(DataPath, true); } catch (IOException) { }
+	}
+}
