@@ -20,6 +20,7 @@ public static class Host
 		if (dataPath != null) Application.SetDataPath(dataPath);
 		ScenesStart.Register();
 		ScenesMenus.Register();
+		ScenesRanking.Register();
 		Load("LogoLoco");
 	}
 
@@ -100,7 +101,8 @@ public static class Host
 			switch (c)
 			{
 				case Text t: sb.Append(" text=\"").Append(t.text).Append('"'); break;
-				case Image i: sb.Append(" sprite=").Append(i.overrideSprite?.name ?? "none").Append(" fill=").Append(i.fillAmount.ToString("0.##", CultureInfo.InvariantCulture)); break;
+				case Image i: sb.Append(" sprite=").Append(i.overrideSprite?.name ?? "none").Append(" fill=").Append(i.fillAmount.ToString("0.##", CultureInfo.InvariantCulture)).Append(i.color.a < 1 ? " alpha=" + i.color.a.ToString("0.##", CultureInfo.InvariantCulture) : ""); break;
+				case RawImage r: sb.Append(" rawImage=").Append(r.enabled ? r.texture?.name ?? "none" : "hidden"); break;
 				case Button b: sb.Append(" interactable=").Append(b.interactable); break;
 				case InputField f: sb.Append(" input=\"").Append(f.text).Append('"'); break;
 				case SpriteRenderer r: sb.Append(" spriteRenderer=").Append(r.sprite?.name ?? "none"); break;

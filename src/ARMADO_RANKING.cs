@@ -335,11 +335,9 @@ public class ARMADO_RANKING : MonoBehaviour {
 
                                 dictionaryTexts["Nombre" + contadorRak].text = PlayersRanked[i - 1].userName.ToString();
                                 dictionaryTexts["Tiempo" + contadorRak].text = FormatGoogleTime(TiemposGoogle[i - 1]);
-                                // Both coroutines take i, the score index, not the display row.
-                                // PortraitGoogle writes RawImage_i, and PHPGetPlato writes
-                                // Portrait_i.
-                                StartCoroutine(PortraitGoogle(i));
-                                StartCoroutine(PHPGetPlato(userIds[i - 1], i));
+                                // Both coroutines write the display row contadorRak; i picks the score.
+                                StartCoroutine(PortraitGoogle(i, contadorRak));
+                                StartCoroutine(PHPGetPlato(userIds[i - 1], contadorRak));
                                 contadorRak++;
                             }
                             else if (friends)
@@ -348,8 +346,8 @@ public class ARMADO_RANKING : MonoBehaviour {
                                 {
                                     dictionaryTexts["Nombre" + contadorRak].text = PlayersRanked[i - 1].userName.ToString();
                                     dictionaryTexts["Tiempo" + contadorRak].text = FormatGoogleTime(TiemposGoogle[i - 1]);
-                                    StartCoroutine(PortraitGoogle(i));
-                                    StartCoroutine(PHPGetPlato(userIds[i - 1], i));
+                                    StartCoroutine(PortraitGoogle(i, contadorRak));
+                                    StartCoroutine(PHPGetPlato(userIds[i - 1], contadorRak));
                                     contadorRak++;
                                 }
                                 else {
@@ -360,8 +358,8 @@ public class ARMADO_RANKING : MonoBehaviour {
                             {
                                 dictionaryTexts["Nombre" + contadorRak].text = PlayersRanked[i - 1].userName.ToString();
                                 dictionaryTexts["Tiempo" + contadorRak].text = FormatGoogleTime(TiemposGoogle[i - 1]);
-                                StartCoroutine(PortraitGoogle(i));
-                                StartCoroutine(PHPGetPlato(userIds[i - 1], i));
+                                StartCoroutine(PortraitGoogle(i, contadorRak));
+                                StartCoroutine(PHPGetPlato(userIds[i - 1], contadorRak));
                                 contadorRak++;
                             }
 
@@ -395,15 +393,15 @@ public class ARMADO_RANKING : MonoBehaviour {
     /// Waits until the profile image has downloaded, then shows it. The RawImage stays hidden until
     /// then.
     /// </summary>
-    IEnumerator PortraitGoogle(int posicionR)
+    IEnumerator PortraitGoogle(int posicionR, int fila)
     {
-        dictionaryPortraitsRaw["PortraitRaw" + posicionR].enabled = false;
+        dictionaryPortraitsRaw["PortraitRaw" + fila].enabled = false;
         while (PlayersRanked[posicionR-1].image==null)
         {
             yield return null;
         }
-        dictionaryPortraitsRaw["PortraitRaw" + posicionR].enabled = true;
-        dictionaryPortraitsRaw["PortraitRaw" + posicionR].texture = PlayersRanked[posicionR - 1].image;
+        dictionaryPortraitsRaw["PortraitRaw" + fila].enabled = true;
+        dictionaryPortraitsRaw["PortraitRaw" + fila].texture = PlayersRanked[posicionR - 1].image;
     }
 
 

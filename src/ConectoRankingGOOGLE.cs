@@ -12,7 +12,7 @@ public class ConectoRankingGOOGLE : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-
+		PlayGamesPlatform.Activate ();
 		BT_GP = GameObject.Find ("BOTON_GooglePlayConnect");
 		BT_GP_off = GameObject.Find ("BOTON_GooglePlayDisconnect");
 		BT_GP_off_bg = GameObject.Find ("FondoBotonGP");

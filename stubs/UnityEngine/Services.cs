@@ -75,7 +75,7 @@ namespace GooglePlayGames
 		public string userName { get; internal set; }
 		public string id { get; internal set; }
 		public bool isFriend { get; internal set; }
-		public Texture2D image { get; } = new Texture2D();
+		public Texture2D image { get; internal set; }
 	}
 
 	public class PlayGamesLocalUser : PlayGamesUserProfile, ILocalUser
@@ -179,13 +179,19 @@ namespace GooglePlayGames
 			Board(board).OrderBy(p => p.Value).Select((p, i) => (IScore)new PlayGamesScore { leaderboardID = board, userID = p.Key, value = p.Value, rank = i + 1, date = DateTime.Now }).ToArray();
 		public void LoadScores(string board, Action<IScore[]> callback) => callback?.Invoke(user.authenticated ? Scores(board) : new IScore[0]);
 		public void LoadUsers(string[] ids, Action<IUserProfile[]> callback) =>
-			callback?.Invoke(ids.Where(names.ContainsKey).Select(id => (IUserProfile)new PlayGamesUserProfile { id = id, userName = names[id], isFriend = friendIds.Contains(id) }).ToArray());
+			callback?.Invoke(ids.Where(names.ContainsKey).Select(id => (IUserProfile)new PlayGamesUserProfile { id = id, userName = names[id], isFriend = friendIds.Contains(id), image = new Texture2D { name = "image of " + id } }).ToArray());
 		internal IUserProfile[] Friends() => friendIds.Select(id => (IUserProfile)new PlayGamesUserProfile { id = id, userName = names[id], isFriend = true }).ToArray();
-		public void ShowLeaderboardUI() { Debug.Log("Play Games: leaderboards shown"); }
+		public void ShowLeaderboardUI() => ShowLeaderboardUI(null);
+		/// <summary>Prints the board (null: every board), best first.</summary>
 		public void ShowLeaderboardUI(string board)
 		{
-			Debug.Log("Play Games: leaderboard " + board);
-			foreach (IScore s in Scores(board)) Debug.Log("  " + s.rank + ". " + (names.TryGetValue(s.userID, out string n) ? n : s.userID) + " " + s.value);
+			if (!user.authenticated) { Debug.Log("Play Games: not signed in, no leaderboard shown"); return; }
+			if (board == null) Debug.Log("Play Games: all leaderboards (" + boards.Count + ")");
+			foreach (string b in board == null ? boards.Keys.ToList() : new List<string> { board })
+			{
+				Debug.Log("Play Games: leaderboard " + b);
+				foreach (IScore s in Scores(b)) Debug.Log("  " + s.rank + ". " + (names.TryGetValue(s.userID, out string n) ? n : s.userID) + " " + s.value);
+			}
 		}
 		public void ShowAchievementsUI() { Debug.Log("Play Games: achievements shown"); }
 	}

@@ -32,9 +32,11 @@ namespace UnityEngine
 				catch (Exception e) { err = e.InnerException?.Message ?? e.Message; }
 			});
 		}
-		public bool isDone => task.IsCompleted;
-		public string error => isDone ? err : null;
-		public string text => isDone ? body ?? "" : "";
+		/// <summary>Asking a pending request lets up to one frame (1/60 s) of real time pass, as a frame of
+		/// the engine would, so that frames run faster than real time still give the server time to answer.</summary>
+		public bool isDone => task.IsCompleted || task.Wait(TimeSpan.FromSeconds(1 / 60.0));
+		public string error => task.IsCompleted ? err : null;
+		public string text => task.IsCompleted ? body ?? "" : "";
 		public override bool keepWaiting => !isDone;
 		public void Dispose() { }
 		public static string EscapeURL(string s) => Uri.EscapeDataString(s ?? "");
