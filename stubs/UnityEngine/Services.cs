@@ -20,7 +20,6 @@ namespace UnityEngine.SocialPlatforms
 	{
 		bool authenticated { get; }
 		bool underage { get; }
-		IUserProfile[] friends { get; }
 		void Authenticate(Action<bool> callback);
 	}
 	public interface IScore
@@ -83,7 +82,6 @@ namespace GooglePlayGames
 		internal PlayGamesPlatform platform;
 		public bool authenticated { get; internal set; }
 		public bool underage => false;
-		public IUserProfile[] friends => platform.Friends();
 		public void Authenticate(Action<bool> callback) => platform.Authenticate(callback);
 	}
 
@@ -180,7 +178,6 @@ namespace GooglePlayGames
 		public void LoadScores(string board, Action<IScore[]> callback) => callback?.Invoke(user.authenticated ? Scores(board) : new IScore[0]);
 		public void LoadUsers(string[] ids, Action<IUserProfile[]> callback) =>
 			callback?.Invoke(ids.Where(names.ContainsKey).Select(id => (IUserProfile)new PlayGamesUserProfile { id = id, userName = names[id], isFriend = friendIds.Contains(id), image = new Texture2D { name = "image of " + id } }).ToArray());
-		internal IUserProfile[] Friends() => friendIds.Select(id => (IUserProfile)new PlayGamesUserProfile { id = id, userName = names[id], isFriend = true }).ToArray();
 		public void ShowLeaderboardUI() => ShowLeaderboardUI(null);
 		/// <summary>Prints the board (null: every board), best first.</summary>
 		public void ShowLeaderboardUI(string board)
