@@ -96,12 +96,16 @@ public static class Host
 	{
 		string pad = new string(' ', depth * 2);
 		sb.Append(pad).Append(go.name).Append(go.activeInHierarchy ? " (active)" : go.activeSelf ? " (inside an inactive parent)" : " (inactive)");
+		Vector3 p = go.transform.localPosition, s = go.transform.localScale;
+		if (p != Vector3.zero) sb.Append(" pos=").Append(p.x.ToString("0.##", CultureInfo.InvariantCulture)).Append(',').Append(p.y.ToString("0.##", CultureInfo.InvariantCulture));
+		if (s.x != 1 || s.y != 1) sb.Append(" scale=").Append(s.x.ToString("0.##", CultureInfo.InvariantCulture));
 		foreach (Component c in go.GetComponents<Component>())
 			switch (c)
 			{
-				case Text t: sb.Append(" text=\"").Append(t.text).Append('"'); break;
-				case Image i: sb.Append(" sprite=").Append(i.overrideSprite?.name ?? "none").Append(" fill=").Append(i.fillAmount.ToString("0.##", CultureInfo.InvariantCulture)); break;
+				case Text t: sb.Append(" text=\"").Append(t.text).Append('"').Append(t.enabled ? "" : " disabled"); break;
+				case Image i: sb.Append(" sprite=").Append(i.overrideSprite?.name ?? "none").Append(" fill=").Append(i.fillAmount.ToString("0.##", CultureInfo.InvariantCulture)).Append(i.enabled ? "" : " disabled"); break;
 				case Button b: sb.Append(" interactable=").Append(b.interactable); break;
+				case AudioSource a when a.isPlaying: sb.Append(" playing=").Append(a.clip.name); break;
 				case InputField f: sb.Append(" input=\"").Append(f.text).Append('"'); break;
 				case SpriteRenderer r: sb.Append(" spriteRenderer=").Append(r.sprite?.name ?? "none"); break;
 				case Animator a:

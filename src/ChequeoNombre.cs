@@ -12,9 +12,7 @@ public class ChequeoNombre : MonoBehaviour {
 		MiInput = gameObject.GetComponent<InputField> ();
 		BT_OK = GameObject.Find ("BT_OK").GetComponent<Button> ();
 
-		// GetString returns an empty string rather than null for a missing key, so this branch
-		// always runs and enables OK even with no saved name.
-		if(PlayerPrefs.GetString ("PlayerName") != null)
+		if(PlayerPrefs.GetString ("PlayerName") != "")
 		{
 			MiInput.text = PlayerPrefs.GetString ("PlayerName");
 			BT_OK.interactable = true;
@@ -24,7 +22,17 @@ public class ChequeoNombre : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+		BT_OK.interactable = MiInput.text != "";
+	}
 
+	/// <summary>
+	/// BT_OK: saves the typed name, and the pilot shown when it is unlocked. An empty name is refused.
+	/// </summary>
+	public void GuardoNombre () {
+		if (MiInput.text == "") return;
+		PlayerPrefs.SetString ("PlayerName", MiInput.text);
+		Selector MiSelector = GameObject.Find ("Selector").GetComponent<Selector> ();
+		if (MiSelector.seleccionable) PlayerPrefs.SetInt ("PlayerPortrait", MiSelector.SeleccionActual);
 	}
 
 

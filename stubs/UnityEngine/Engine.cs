@@ -33,6 +33,7 @@ namespace UnityEngine
 		/// <summary>Drops every object, coroutine, scene setup and setting: a fresh engine.</summary>
 		public static void Reset()
 		{
+			foreach (GameObject go in objects.ToList()) DestroyNow(go); // statics that hold old objects see them destroyed
 			objects = new List<GameObject>();
 			coroutines = new List<Coroutine>();
 			invokes.Clear(); destroys.Clear(); scenes.Clear(); sceneOrder.Clear(); asyncOps.Clear();
