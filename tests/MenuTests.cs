@@ -58,15 +58,20 @@ public class MenuTests : MenuTest
 	}
 
 	[Fact]
-	public void NavButtonsStopAtTheEndsAndOnlyOwnedShipsShow()
+	public void NavButtonsStopAtTheEndsOnlyOwnedShipsShowAndALockedPilotIsNotSaved()
 	{
 		Menu("MenuSeleccionPlato");
+		Assert.Equal("Ana", Get<InputField>("InputNombre").text);
 		Assert.False(On("BT_Nav_Izq"));
 		for (int i = 0; i < 21; i++) Host.Call("Selector", "SiguienteItm");
 		Host.Wait(0.05f);
 		Assert.False(On("BT_Nav_Der"));
 		Assert.True(On("BT_Nav_Izq"));
 		Assert.Equal("The Spy", Text("NombrePilotoTEXT"));
+		Host.Type("InputNombre", "Bea");
+		Host.Call("InputNombre", "GuardoNombre");
+		Assert.Equal("Bea", PlayerPrefs.GetString("PlayerName"));
+		Assert.False(PlayerPrefs.HasKey("PlayerPortrait"));
 		Assert.True(Active("Plato1"));
 		Assert.False(Active("Plato2"));
 	}
