@@ -8,23 +8,21 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>Jobs 11, 12 and 15: the RANKING scene, Play Games and the ship on the game server.
-/// MenuPrincipal (where ConectoRankingGOOGLE activates and signs in) is built on another branch, so
-/// these tests do its sign-in themselves; scores of other players come from the stand-in.</summary>
+/// The main menu signs in on the first start; scores of other players come from the stand-in.</summary>
 public class RankingTests : GameTest
 {
 	const string Board = "LEADERBOARD_ID_P1_01";
 
-	/// <summary>A seeded profile, the player "Ana" with ship 5, and Play Games activated as the main menu does.</summary>
+	/// <summary>A seeded profile, the player "Ana" with ship 5, and the main menu's first start, signed in or not.</summary>
 	void StartProfile(bool signIn)
 	{
 		Boot();
 		Host.Wait(1);
 		PlayerPrefs.SetString("PlayerName", "Ana");
 		PlayerPrefs.SetInt("PlayerPortrait", 5);
-		PlayGamesPlatform.Activate();
-		if (!signIn) return;
-		PlayGamesPlatform.SetStandInUser("u1", "Ana");
-		PlayGamesPlatform.Instance.Authenticate(null);
+		if (signIn) PlayGamesPlatform.SetStandInUser("u1", "Ana");
+		Host.Load("MenuPrincipal");
+		Host.Wait(0.05f);
 	}
 
 	static void LoadRanking() { Host.Load("RANKING"); Host.Wait(0.1f); }
