@@ -20,6 +20,7 @@ public static class Host
 		if (dataPath != null) Application.SetDataPath(dataPath);
 		ScenesStart.Register();
 		ScenesMenus.Register();
+		ScenesLevel.Register();
 		Load("LogoLoco");
 	}
 
@@ -104,6 +105,8 @@ public static class Host
 				case Button b: sb.Append(" interactable=").Append(b.interactable); break;
 				case InputField f: sb.Append(" input=\"").Append(f.text).Append('"'); break;
 				case SpriteRenderer r: sb.Append(" spriteRenderer=").Append(r.sprite?.name ?? "none"); break;
+				case Rigidbody2D r: sb.Append(FormattableString.Invariant($" pos=({r.position.x:0.##},{r.position.y:0.##}) vel=({r.velocity.x:0.##},{r.velocity.y:0.##}) rot={r.rotation:0.#}")); break;
+				case Camera cam: sb.Append(FormattableString.Invariant($" pos=({cam.transform.position.x:0.##},{cam.transform.position.y:0.##})")); break;
 				case Animator a:
 					sb.Append(" animator[");
 					sb.Append(string.Join(" ", a.bools.Select(p => p.Key + "=" + p.Value)

@@ -46,6 +46,7 @@ public class ELIJO_PLATO : MonoBehaviour {
 			NuevoPlato.name="PLATO";
 			NuevoPlato.GetComponent<PlatoScript>().enabled=true;
 			GameObject.Find("Main Camera").GetComponent<camScript>().plato=NuevoPlato;
+			FindObjectOfType<Portrait_y_Fuel>().PlatoScript=NuevoPlato.GetComponent<PlatoScript>();
 		}
 		
 	}

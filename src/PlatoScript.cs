@@ -116,7 +116,7 @@ public class PlatoScript : MonoBehaviour
         Turbina.volume = 0.5f;
         if (!escuelita)
             highScoreKey = "HighScore_" + NombreEscena + "_Pos1";
-        PntNum = "" + PlayerPrefs.GetString("NivelActual")[1];
+        PntNum = "" + NombreEscena[1];
         Pnt = "P" + PntNum;
         // One or two digits make the level number. For example, a name whose characters 3 and 4
         // are "12" gives level "12".

@@ -210,7 +210,7 @@ namespace UnityEngine
 		internal Vector2 force;
 		internal float torque;
 		public Vector2 position { get => transform.position; set => transform.position = value; }
-		public float rotation { get => transform.eulerAngles.z; set => transform.rotation = Quaternion.Euler(0, 0, value); }
+		public float rotation { get { float z = transform.eulerAngles.z; return z > 180 ? z - 360 : z; } set => transform.rotation = Quaternion.Euler(0, 0, value); }
 		public void AddForce(Vector2 f) => AddForce(f, ForceMode2D.Force);
 		public void AddForce(Vector2 f, ForceMode2D mode)
 		{

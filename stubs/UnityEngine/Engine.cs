@@ -33,6 +33,8 @@ namespace UnityEngine
 		/// <summary>Drops every object, coroutine, scene setup and setting: a fresh engine.</summary>
 		public static void Reset()
 		{
+			// The old objects count as destroyed, so static references the scripts keep read as null.
+			foreach (GameObject go in objects) { go.destroyed = true; foreach (Component c in go.components) c.destroyed = true; }
 			objects = new List<GameObject>();
 			coroutines = new List<Coroutine>();
 			invokes.Clear(); destroys.Clear(); scenes.Clear(); sceneOrder.Clear(); asyncOps.Clear();

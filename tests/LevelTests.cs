@@ -1,0 +1,127 @@
+using System.Globalization;
+using System.Linq;
+using GooglePlayGames;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class LevelTests : GameTest
+{
+	static PlatoScript Ship => GameObject.Find("PLATO").GetComponent<PlatoScript>();
+	static Rigidbody2D Body => GameObject.Find("PLATO").GetComponent<Rigidbody2D>();
+	static string Text(string name) => GameObject.Find(name).GetComponent<Text>().text;
+	static Animator Anim(string name) => Engine.AllObjects().First(o => o.name == name).GetComponent<Animator>();
+	static float Credits => PlayerPrefs.GetFloat("SpaceCredits");
+
+	/// <summary>Starts the game, picks the name and pilot as the menus do, and loads the level.</summary>
+	void StartLevel(string level, int pilot = 3)
+	{
+		Boot();
+		Host.Wait(0.2f);
+		PlayerPrefs.SetString("PlayerName", "Ana");
+		PlayerPrefs.SetInt("PlayerPortrait", pilot);
+		Host.Load(level);
+		Host.Wait(1.1f);
+	}
+
+	/// <summary>Holds the arrow keys of each phase ("LR" both, "L", "R") for its time, then lets go.</summary>
+	static void Fly(params (string keys, float time)[] phases)
+	{
+		foreach (var (keys, time) in phases)
+		{
+			Host.Key("LeftArrow", keys.Contains('L'));
+			Host.Key("RightArrow", keys.Contains('R'));
+			Host.Wait(time);
+		}
+		Host.Key("LeftArrow", false);
+		Host.Key("RightArrow", false);
+	}
+	static readonly (string, float)[] StartToFuelPad = { ("LR", 0.8f), ("L", 0.5f), ("LR", 1.0f), ("R", 0.7f), ("LR", 0.4f), ("L", 0.5f), ("LR", 0.2f) };
+	static readonly (string, float)[] StartToFinish = { ("LR", 0.8f), ("L", 0.7f), ("LR", 0.9f), ("R", 0.5f), ("LR", 1.0f), ("L", 0.3f) };
+
+	static void Boost() { Host.Key("Space", true); Host.Wait(1 / 60f); Host.Key("Space", false); }
+
+	[Fact]
+	public void FlyingBurnsFuelAndTheFuelPadRefillsAndSavesTheCheckpoint()
+	{
+		StartLevel("P1N1");
+		Assert.Equal(new Vector2(0, -0.06f), Body.position);
+		Assert.Equal("Piloto_chico_3", GameObject.Find("Portrait").GetComponent<Image>().sprite.name);
+		Assert.Equal("00:00:00", Text("timerGUI"));
+
+		Fly(StartToFuelPad.Take(1).ToArray());
+		Assert.True(Body.position.y > 0.3f && Ship.combustible < 80);
+		Assert.NotEqual("00:00:00", Text("timerGUI"));
+		Assert.True(GameObject.Find("PulgarIzq").GetComponent<Image>().enabled);
+		Assert.Equal(Body.position.y + 0.02f, GameObject.Find("Main Camera").transform.position.y, 3);
+		Fly(StartToFuelPad.Skip(1).Take(1).ToArray());
+		Assert.True(Body.rotation < -2 && Body.velocity.x > 0.5f);
+
+		Fly(StartToFuelPad.Skip(2).ToArray());
+		Host.Wait(0.5f);
+		Assert.True(Ship.combustible < 30);
+		Assert.True(Anim("LowFuel").GetBool("Visible"));
+		Host.Wait(3.5f);
+		Assert.Equal(80, Ship.combustible);
+		Assert.False(Anim("LowFuel").GetBool("Visible"));
+		Assert.Equal(5, PlayerPrefs.GetFloat("checkpoint_x"));
+		Assert.Equal(-0.66f, PlayerPrefs.GetFloat("checkpoint_y"));
+		Assert.True(PlayerPrefs.GetFloat("TiempoCheckpoint") > 4);
+		Assert.Equal("Niveles/recarga_on", GameObject.Find("plat_RECARGA").GetComponent<SpriteRenderer>().sprite.name);
+
+		Boost();
+		Assert.Equal("x2", Text("FrenoCargas"));
+		Assert.True(Body.velocity.y > 5);
+		Host.Wait(0.3f);
+		Boost();
+		Assert.Equal("x2", Text("FrenoCargas"));
+
+		Host.Call("_Scripts", "PausoJuego");
+		Host.Wait(0.5f);
+		Vector2 held = Body.position;
+		string timer = Text("timerGUI");
+		Host.Wait(0.5f);
+		Assert.Equal(held, Body.position);
+		Assert.Equal(Vector2.zero, Body.velocity);
+		Assert.Equal(timer, Text("timerGUI"));
+		Host.Call("_Scripts", "PausoJuego");
+		Host.Wait(1 / 60f);
+		Assert.True(Body.velocity.y > 3);
+
+		Fly(("LR", 1));
+		Assert.True(Ship.combustible < 70);
+		Ship.FUEL_Emergencia();
+		Assert.Equal(80, Ship.combustible);
+	}
+
+	[Fact]
+	public void LandingOnTheFinishPadPlacesTheTimeAndOpensTheNextLevel()
+	{
+		StartLevel("P1N1");
+		// ConectoRankingGOOGLE activates the sign-in platform in the main menu; nobody signs in.
+		PlayGamesPlatform.Activate();
+		string[] before = Enumerable.Range(1, 11).Select(i => PlayerPrefs.GetString("HighScore_P1N1_Pos" + i)).ToArray();
+		float credits = Credits;
+		Fly(StartToFinish);
+		Host.Wait(1.5f);
+
+		string row = PlayerPrefs.GetString("HighScore_P1N1_Pos1");
+		Assert.EndsWith(",3,Ana", row);
+		float time = float.Parse(row.Split(',')[0], CultureInfo.InvariantCulture);
+		Assert.InRange(time, 3, 8.7f);
+		for (int i = 2; i <= 11; i++) Assert.Equal(before[i - 2], PlayerPrefs.GetString("HighScore_P1N1_Pos" + i));
+		Assert.Equal(Text("timerGUI"), Text("bestTime"));
+		Assert.Equal("tttfffffffffffff", PlayerPrefs.GetString("P1"));
+		Assert.Equal("P1N2", PlayerPrefs.GetString("NivelActual"));
+		Assert.Equal(credits + 300, Credits);
+		Assert.Equal(1, PlayerPrefs.GetInt("Medals"));
+		Assert.True(GameObject.Find("Cong_A").activeSelf);
+		Assert.Equal("1st PLACE", Text("TxtPosition"));
+		Assert.Equal(Text("timerGUI"), Text("TxtYourTime"));
+		Assert.Contains("FadeIn", Anim("PopUpCongrats").triggers);
+
+		Host.Call("_Scripts", "NextLEVEL");
+		Host.Wait(0.1f);
+		Assert.Equal("P1N2", Scene);
+	}
+}
