@@ -1248,6 +1248,7 @@ public class PlatoScript : MonoBehaviour
                 GameObject.Find("Tick2").GetComponent<AccionTick>().checkTick();
                 GameObject.Find("Tick3").GetComponent<AccionTick>().checkTick();
                 GameObject.Find("Tick4").GetComponent<AccionTick>().checkTick();
+                HabilitoSigNivel();
             }
         }
     }

@@ -10,7 +10,8 @@ public class LevelTests : GameTest
 	static PlatoScript Ship => GameObject.Find("PLATO").GetComponent<PlatoScript>();
 	static Rigidbody2D Body => GameObject.Find("PLATO").GetComponent<Rigidbody2D>();
 	static string Text(string name) => GameObject.Find(name).GetComponent<Text>().text;
-	static Animator Anim(string name) => Engine.AllObjects().First(o => o.name == name).GetComponent<Animator>();
+	static GameObject Any(string name) => Engine.AllObjects().First(o => o.name == name);
+	static Animator Anim(string name) => Any(name).GetComponent<Animator>();
 	static float Credits => PlayerPrefs.GetFloat("SpaceCredits");
 
 	/// <summary>Starts the game, picks the name and pilot as the menus do, and loads the level.</summary>
@@ -123,5 +124,144 @@ public class LevelTests : GameTest
 		Host.Call("_Scripts", "NextLEVEL");
 		Host.Wait(0.1f);
 		Assert.Equal("P1N2", Scene);
+	}
+
+	[Fact]
+	public void HittingTheCeilingCostsTheLifeAndReloadsTheLevel()
+	{
+		StartLevel("P1N1");
+		AudioSource music = GameObject.Find("_MUSIC").GetComponent<AudioSource>();
+		Boost();
+		Fly(("LR", 1.6f));
+		Assert.True(Ship.muriendo);
+		Assert.Null(GameObject.Find("MODELO"));
+		Assert.NotNull(GameObject.Find("NaveExplosion(Clone)"));
+		Assert.InRange(Engine.AllObjects().Count(o => o.name == "PiezasExplosion(Clone)"), 5, 8);
+		Assert.False(music.isPlaying);
+		Assert.Contains("Out", Anim("GUI_container").triggers);
+		Host.Wait(1.2f);
+		Assert.False(GameObject.Find("_VARIABLES").transform.Find("CreditsCounter/Canvas/CreditsTxt").gameObject.activeSelf);
+
+		Host.Wait(0.5f);
+		Assert.Equal("P1N1", Scene);
+		Assert.False(Ship.muriendo);
+		Assert.Equal(new Vector2(0, -0.06f), Body.position);
+		Assert.False(Any("Canvas_POPUPS").activeSelf);
+	}
+
+	[Fact]
+	public void ACrashAfterTheCheckpointAsksAndRespawnsRightOfItWithASecondAdded()
+	{
+		StartLevel("P1N1");
+		Fly(StartToFuelPad);
+		Host.Wait(2);
+		float saved = PlayerPrefs.GetFloat("TiempoCheckpoint");
+		Boost();
+		Fly(("LR", 1.6f));
+		Host.Wait(1.6f);
+		Assert.Equal("P1N1", Scene);
+		Assert.True(GameObject.Find("Canvas_POPUPS").activeSelf);
+		Assert.Contains("Visible", Anim("PopUpCrash").triggers);
+		Assert.True(GameObject.Find("_Scripts").GetComponent<ControlNiveles>().pausa);
+
+		Host.Call("_Scripts", "ReseteoNivelChkPoint");
+		Host.Wait(0.2f);
+		Assert.Equal(new Vector2(6, -0.06f), Body.position);
+		Assert.Equal(saved + 1, PlayerPrefs.GetFloat("TiempoCheckpoint"));
+		Assert.Contains("Visible", Anim("Penalizacion").triggers);
+		Host.Wait(1);
+		Fly(("LR", 0.2f));
+		Assert.True(Ship.TiempoNivel > saved + 1);
+
+		Host.Call("_Scripts", "BT_resetGame");
+		Host.Wait(1 / 60f);
+		Assert.Contains("Visible", Anim("PopUpCrash").triggers);
+		Host.Call("_Scripts", "ReseteoNivel");
+		Host.Wait(0.2f);
+		Assert.Equal(new Vector2(0, -0.06f), Body.position);
+		Assert.Equal(0, PlayerPrefs.GetFloat("checkpoint_x"));
+		Assert.Equal(0, PlayerPrefs.GetFloat("TiempoCheckpoint"));
+		Host.Call("_Scripts", "BT_resetGame");
+		Host.Wait(0.1f);
+		Assert.False(Any("Canvas_POPUPS").activeSelf);
+		Assert.DoesNotContain("Visible", Anim("PopUpCrash").triggers);
+	}
+
+	[Fact]
+	public void AFirstPlaceOnP1N3OpensPilot2AfterPlayingAnotherPlanet()
+	{
+		StartLevel("P2N1");
+		PlayGamesPlatform.Activate();
+		Host.Load("P1N3");
+		Host.Wait(1.1f);
+		Fly(StartToFinish);
+		Host.Wait(1.5f);
+		Assert.StartsWith("ttt", PlayerPrefs.GetString("Pilotos"));
+		Assert.Equal(2, PlayerPrefs.GetInt("NuevoPortrait"));
+		Assert.Contains("FadeIn", Anim("PopUpNewPlato").triggers);
+		Assert.True(GameObject.Find("_Scripts").GetComponent<ControlNiveles>().pausa);
+	}
+
+	[Fact]
+	public void Level10OpensTheNextPlanetOnceAndASlowerRunThanTheOwnBestIsNotSeeded()
+	{
+		StartLevel("P1N10");
+		PlayGamesPlatform.Activate();
+		float credits = Credits;
+		Fly(StartToFinish);
+		Host.Wait(1.5f);
+		Assert.StartsWith("ttf", PlayerPrefs.GetString("P2"));
+		Assert.Equal(credits + 500 + 300, Credits);
+		Assert.Equal("Natur", Text("TxtPlaneta"));
+		Assert.Equal("PLANETAS/02", GameObject.Find("Planeta").GetComponent<Image>().sprite.name);
+		string[] table = Enumerable.Range(1, 11).Select(i => PlayerPrefs.GetString("HighScore_P1N10_Pos" + i)).ToArray();
+
+		Host.Load("P1N10");
+		Host.Wait(1.1f);
+		Fly(("LR", 0.1f), ("", 1));
+		Fly(StartToFinish);
+		Host.Wait(1.5f);
+		Assert.Equal(table, Enumerable.Range(1, 11).Select(i => PlayerPrefs.GetString("HighScore_P1N10_Pos" + i)));
+		Assert.Equal("Not seeded", Text("TxtPosition"));
+		Assert.True(GameObject.Find("Cong_D").activeSelf);
+		Assert.Equal(credits + 800, Credits);
+		Assert.Equal(1, PlayerPrefs.GetInt("Medals"));
+	}
+
+	[Fact]
+	public void TheLastLessonIsApprovedWithItsTickAndOpensPlanet1()
+	{
+		StartLevel("P0N4");
+		Assert.False(GameObject.Find("timerGUI").GetComponent<Text>().enabled);
+		Assert.True(GameObject.Find("Tick3").GetComponent<Image>().enabled);
+		Assert.False(GameObject.Find("Tick4").GetComponent<Image>().enabled);
+		Fly(StartToFinish);
+		Host.Wait(1);
+		Assert.Equal("Lesson 4 APPROVED", Text("TxtNivelEscuela"));
+		Assert.Contains("Visible", Anim("PopUpEscuela").triggers);
+		Assert.True(GameObject.Find("Tick4").GetComponent<Image>().enabled);
+		Assert.Equal("Kepler", Text("TxtPlaneta"));
+		Assert.Equal("P1N1", PlayerPrefs.GetString("NivelActual"));
+	}
+
+	[Fact]
+	public void TheLevelButtonsLoadTheNextLevelPlanetMenuOrFinal()
+	{
+		Boot();
+		Host.Wait(0.2f);
+		foreach (string menu in new[] { "MenuP1", "MenuP2" }) Engine.RegisterScene(menu, () => ScenesStart.Loading());
+		foreach (var (level, next) in new[] { ("P2N4", "P2N5"), ("P1N15", "MenuP2"), ("P3N15", "FINAL"), ("P0N4", "MenuP1") })
+		{
+			Host.Load(level);
+			Host.Wait(0.1f);
+			Host.Call("_Scripts", "NextLEVEL");
+			Host.Wait(0.1f);
+			Assert.Equal(next, Scene);
+		}
+		Host.Load("P1N7");
+		Host.Wait(0.1f);
+		Host.Call("_Scripts", "VOLVER_SELECCION_NIVEL");
+		Host.Wait(0.1f);
+		Assert.Equal("MenuP1", Scene);
 	}
 }
