@@ -101,10 +101,11 @@ public static class Host
 			switch (c)
 			{
 				case Text t: sb.Append(" text=\"").Append(t.text).Append('"'); break;
-				case Image i: sb.Append(" sprite=").Append(i.overrideSprite?.name ?? "none").Append(" fill=").Append(i.fillAmount.ToString("0.##", CultureInfo.InvariantCulture)); break;
+				case Image i: sb.Append(i.enabled ? "" : " (off)").Append(" sprite=").Append(i.overrideSprite?.name ?? "none").Append(" fill=").Append(i.fillAmount.ToString("0.##", CultureInfo.InvariantCulture)); break;
 				case Button b: sb.Append(" interactable=").Append(b.interactable); break;
 				case InputField f: sb.Append(" input=\"").Append(f.text).Append('"'); break;
-				case SpriteRenderer r: sb.Append(" spriteRenderer=").Append(r.sprite?.name ?? "none"); break;
+				case SpriteRenderer r: sb.Append(" spriteRenderer=").Append(r.sprite?.name ?? "none").Append(r.enabled ? "" : "(off)"); break;
+				case ParticleSystem ps: sb.Append(ps.isPlaying ? " particles=playing" : " particles=stopped"); break;
 				case Rigidbody2D r: sb.Append(FormattableString.Invariant($" pos=({r.position.x:0.##},{r.position.y:0.##}) vel=({r.velocity.x:0.##},{r.velocity.y:0.##}) rot={r.rotation:0.#}")); break;
 				case Camera cam: sb.Append(FormattableString.Invariant($" pos=({cam.transform.position.x:0.##},{cam.transform.position.y:0.##})")); break;
 				case Animator a:

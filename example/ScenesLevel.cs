@@ -15,6 +15,8 @@ public static class ScenesLevel
 		for (int n = 1; n <= 4; n++) { string name = "P0N" + n; Engine.RegisterScene(name, () => Level(true)); }
 		for (int p = 1; p <= 3; p++)
 			for (int n = 1; n <= 15; n++) Engine.RegisterScene("P" + p + "N" + n, () => Level(false));
+		// The levels whose pilot unlocks need a hazard (secret crate, yellow lamps, red lamps).
+		foreach (string name in new[] { "P1N4", "P2N13", "P3N12" }) Engine.RegisterScene(name, () => { Level(false); ScenesHazards.Build(); });
 		Engine.RegisterScene("FINAL", () => { Obj("BT_Menu").Add<BtGoMenu>(); ScenesStart.Loading(); });
 		for (int n = 0; n <= 21; n++) Sprite("Piloto_chico_" + n);
 		for (int n = 1; n <= 4; n++) Sprite("PLANETAS/0" + n);
