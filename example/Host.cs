@@ -97,6 +97,7 @@ public static class Host
 	{
 		string pad = new string(' ', depth * 2);
 		sb.Append(pad).Append(go.name).Append(go.activeInHierarchy ? " (active)" : go.activeSelf ? " (inside an inactive parent)" : " (inactive)");
+		if (go.tag != "Untagged") sb.Append(" tag=").Append(go.tag);
 		foreach (Component c in go.GetComponents<Component>())
 			switch (c)
 			{

@@ -12,12 +12,14 @@ namespace UnityEngine
 		// Collider pairs that touched last step, and whether the touch was a trigger one.
 		static readonly Dictionary<(Collider2D, Collider2D), bool> touching = new Dictionary<(Collider2D, Collider2D), bool>();
 
+#pragma warning disable CA2255 // the stand-in hooks its step in when the engine assembly loads
 		[System.Runtime.CompilerServices.ModuleInitializer]
 		internal static void Hook()
 		{
 			Engine.ResetHook += () => { touching.Clear(); Engine.PhysicsStep += Step; };
 			Engine.PhysicsStep += Step;
 		}
+#pragma warning restore CA2255
 
 		// A behaviour that has not had its Start yet gets no physics: in the engine the physics
 		// step of a frame comes after the Start of the objects made the frame before.
