@@ -11,8 +11,10 @@ public class HazardTests : GameTest
 	static float Shake => GameObject.Find("Main Camera").GetComponent<camScript>().Tiemblo;
 	static ControlNiveles Control => GameObject.Find("_Scripts").GetComponent<ControlNiveles>();
 
-	void StartLevel(string level)
+	/// <summary>The rocks and pieces fall at random: a fixed seed makes each run the same.</summary>
+	void StartLevel(string level, int seed = 1)
 	{
+		Random.InitState(seed);
 		Boot();
 		Host.Wait(0.2f);
 		Host.Load(level);
@@ -197,8 +199,7 @@ public class HazardTests : GameTest
 	[Fact]
 	public void RocksFallInBurstsShatterOnTheBumperFadeAndBurnInTheLava()
 	{
-		Random.InitState(7);
-		StartLevel("P2N13");
+		StartLevel("P2N13", 7);
 		Host.Wait(1);
 		GameObject[] burst = Engine.AllObjects().Where(o => o.name == "ROCA_INICIAL").ToArray();
 		Assert.Equal(2, burst.Length);
