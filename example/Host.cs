@@ -20,6 +20,7 @@ public static class Host
 		if (dataPath != null) Application.SetDataPath(dataPath);
 		ScenesStart.Register();
 		ScenesMenus.Register();
+		ScenesLevel.Register();
 		ScenesRanking.Register();
 		Load("LogoLoco");
 	}
@@ -100,6 +101,7 @@ public static class Host
 		Vector3 p = go.transform.localPosition, s = go.transform.localScale;
 		if (p != Vector3.zero) sb.Append(" pos=").Append(p.x.ToString("0.##", CultureInfo.InvariantCulture)).Append(',').Append(p.y.ToString("0.##", CultureInfo.InvariantCulture));
 		if (s.x != 1 || s.y != 1) sb.Append(" scale=").Append(s.x.ToString("0.##", CultureInfo.InvariantCulture));
+		if (go.tag != "Untagged") sb.Append(" tag=").Append(go.tag);
 		foreach (Component c in go.GetComponents<Component>())
 			switch (c)
 			{
@@ -109,7 +111,10 @@ public static class Host
 				case Button b: sb.Append(" interactable=").Append(b.interactable); break;
 				case AudioSource a when a.isPlaying: sb.Append(" playing=").Append(a.clip.name); break;
 				case InputField f: sb.Append(" input=\"").Append(f.text).Append('"'); break;
-				case SpriteRenderer r: sb.Append(" spriteRenderer=").Append(r.sprite?.name ?? "none"); break;
+				case SpriteRenderer r: sb.Append(" spriteRenderer=").Append(r.sprite?.name ?? "none").Append(r.enabled ? "" : "(off)"); break;
+				case ParticleSystem ps: sb.Append(ps.isPlaying ? " particles=playing" : " particles=stopped"); break;
+				case Rigidbody2D r: sb.Append(FormattableString.Invariant($" pos=({r.position.x:0.##},{r.position.y:0.##}) vel=({r.velocity.x:0.##},{r.velocity.y:0.##}) rot={r.rotation:0.#}")); break;
+				case Camera cam: sb.Append(FormattableString.Invariant($" pos=({cam.transform.position.x:0.##},{cam.transform.position.y:0.##})")); break;
 				case Animator a:
 					sb.Append(" animator[");
 					sb.Append(string.Join(" ", a.bools.Select(p => p.Key + "=" + p.Value)
