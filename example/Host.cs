@@ -99,7 +99,10 @@ public static class Host
 		string pad = new string(' ', depth * 2);
 		sb.Append(pad).Append(go.name).Append(go.activeInHierarchy ? " (active)" : go.activeSelf ? " (inside an inactive parent)" : " (inactive)");
 		Vector3 p = go.transform.localPosition, s = go.transform.localScale;
-		if (p != Vector3.zero) sb.Append(" pos=").Append(p.x.ToString("0.##", CultureInfo.InvariantCulture)).Append(',').Append(p.y.ToString("0.##", CultureInfo.InvariantCulture));
+		if (p != Vector3.zero) sb.Append(" pos=").Append(p.x.ToString("0.##", CultureInfo.InvariantCulture)).Append(',').Append(p.y.ToString("0.##", CultureInfo.InvariantCulture)).Append(p.z != 0 ? "," + p.z.ToString("0.##", CultureInfo.InvariantCulture) : "");
+		// The world rotation in degrees (z alone when it turns in the plane); bodies print their own.
+		string rot = string.Join(",", new[] { go.transform.eulerAngles.x, go.transform.eulerAngles.y, go.transform.eulerAngles.z }.Select(a => (Math.Round((a + 540) % 360 - 180, 1) + 0.0).ToString(CultureInfo.InvariantCulture)));
+		if (rot != "0,0,0" && go.GetComponent<Rigidbody2D>() == null) sb.Append(" rot=").Append(rot.StartsWith("0,0,") ? rot.Substring(4) : rot);
 		if (s.x != 1 || s.y != 1) sb.Append(" scale=").Append(s.x.ToString("0.##", CultureInfo.InvariantCulture));
 		foreach (Component c in go.GetComponents<Component>())
 			switch (c)
@@ -108,14 +111,18 @@ public static class Host
 				case Image i: sb.Append(" sprite=").Append(i.overrideSprite?.name ?? "none").Append(" fill=").Append(i.fillAmount.ToString("0.##", CultureInfo.InvariantCulture)).Append(i.color.a < 1 ? " alpha=" + i.color.a.ToString("0.##", CultureInfo.InvariantCulture) : "").Append(i.enabled ? "" : " disabled"); break;
 				case RawImage r: sb.Append(" rawImage=").Append(r.enabled ? r.texture?.name ?? "none" : "hidden"); break;
 				case Button b: sb.Append(" interactable=").Append(b.interactable); break;
-				case AudioSource a when a.isPlaying: sb.Append(" playing=").Append(a.clip.name); break;
+				case AudioSource a:
+					sb.Append(" audio[").Append(a.isPlaying ? "playing " + a.clip.name : "stopped").Append(a.volume != 1 ? " volume=" + a.volume.ToString("0.##", CultureInfo.InvariantCulture) : "");
+					sb.Append(a.played.Count > 0 ? " played " + a.played.Count + ", last " + a.played[a.played.Count - 1] : "").Append(']'); break;
+				case TrailRenderer tr: sb.Append(" trail=").Append(tr.time.ToString("0.##", CultureInfo.InvariantCulture)); break;
+				case MeshRenderer m: sb.Append(" material=").Append(Rgb(m.sharedMaterial.color)).Append(m.sortingOrder != 0 ? " order=" + m.sortingOrder : ""); break;
 				case InputField f: sb.Append(" input=\"").Append(f.text).Append('"'); break;
-				case SpriteRenderer r: sb.Append(" spriteRenderer=").Append(r.sprite?.name ?? "none").Append(r.enabled ? "" : "(off)"); break;
+				case SpriteRenderer r: sb.Append(" spriteRenderer=").Append(r.sprite?.name ?? "none").Append(r.enabled ? "" : "(off)").Append(r.color != Color.white ? " color=" + Rgb(r.color) : ""); break;
 				case ParticleSystem ps: sb.Append(ps.isPlaying ? " particles=playing" : " particles=stopped"); break;
 				case Rigidbody2D r: sb.Append(FormattableString.Invariant($" pos=({r.position.x:0.##},{r.position.y:0.##}) vel=({r.velocity.x:0.##},{r.velocity.y:0.##}) rot={r.rotation:0.#}")); break;
 				case Camera cam: sb.Append(FormattableString.Invariant($" pos=({cam.transform.position.x:0.##},{cam.transform.position.y:0.##})")); break;
 				case Animator a:
-					sb.Append(" animator[");
+					sb.Append(a.enabled ? " animator[" : " animator(off)[");
 					sb.Append(string.Join(" ", a.bools.Select(p => p.Key + "=" + p.Value)
 						.Concat(a.floats.Select(p => p.Key + "=" + p.Value.ToString(CultureInfo.InvariantCulture)))
 						.Concat(a.ints.Select(p => p.Key + "=" + p.Value))
@@ -127,6 +134,8 @@ public static class Host
 		sb.AppendLine();
 		foreach (Transform child in go.transform) Describe(child.gameObject, depth + 1, sb);
 	}
+
+	static string Rgb(Color c) => string.Join(",", new[] { c.r, c.g, c.b }.Select(v => v.ToString("0.##", CultureInfo.InvariantCulture)));
 
 	public static string Prefs(params string[] keys)
 	{

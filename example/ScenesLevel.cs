@@ -94,6 +94,7 @@ public static class ScenesLevel
 		GameObject techo = Obj("Techo");
 		techo.transform.position = new Vector2(5, 10.5f);
 		techo.Add<BoxCollider2D>(b => b.size = new Vector2(20, 1));
+		ScenesScenery.Level();
 	}
 
 	/// <summary>A landing pad: a solid top at the position and a trigger zone above it, both tagged.</summary>

@@ -147,6 +147,7 @@ public static class ScenesMenus
 		selector.Add<SelectorPlanetas>();
 		Btn("BT_Nav_Izq", pagina.transform);
 		Btn("BT_Nav_Der", pagina.transform);
+		ScenesScenery.Menu();
 	}
 
 	/// <summary>A SELECT-tagged planet card; the lesson planet has no stars.</summary>
