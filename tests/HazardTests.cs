@@ -203,17 +203,20 @@ public class HazardTests : GameTest
 		Host.Wait(1);
 		GameObject[] burst = Engine.AllObjects().Where(o => o.name == "ROCA_INICIAL").ToArray();
 		Assert.Equal(2, burst.Length);
+		float seen = Time.time;
 		Transform goma = GameObject.Find("Goma").transform;
 		float squash = 1;
 		bool shattered = false;
-		for (int i = 0; i < 30; i++)
+		// Each burst's sizes are random: wait up to three bursts for a big rock to shatter.
+		for (int i = 0; i < 60 && !(squash < 0.9f && shattered); i++)
 		{
 			Host.Wait(0.1f);
 			squash = Mathf.Min(squash, goma.localScale.x);
 			shattered |= GameObject.Find("Humito(Clone)") != null;
 		}
 		Assert.True(squash < 0.9f && shattered);
-		Host.Wait(3);
+		// Rocks fade out 4 to 5 s after they fall.
+		Host.Wait(Mathf.Max(3, seen + 5.4f - Time.time));
 		Assert.All(burst, r => Assert.True(r == null));
 		Assert.NotEmpty(GameObject.Find("TRAMPA_LAVA").GetComponentsInChildren<FuegoLava>());
 	}
