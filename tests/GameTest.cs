@@ -23,6 +23,19 @@ public abstract class GameTest : IDisposable
 		write();
 	}
 
+	/// <summary>Goes to a level as a player does: the main menu (which activates sign-in), the planet's
+	/// level menu, then the level tile's call (after the optional step, such as fixing the random seed).</summary>
+	protected static void PlayLevel(string level, Action beforeLevel = null)
+	{
+		Host.Load("MenuPrincipal");
+		Host.Wait(0.05f);
+		Host.Call("_Scripts", "CargarNivel", "MenuP" + level[1]);
+		Host.Wait(0.05f);
+		beforeLevel?.Invoke();
+		Host.Call("_Scripts", "CargarNivel", level);
+		Host.Wait(1.1f);
+	}
+
 	protected static string Scene => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
 
 	public void Dispose()

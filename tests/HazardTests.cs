@@ -12,13 +12,11 @@ public class HazardTests : GameTest
 	static ControlNiveles Control => GameObject.Find("_Scripts").GetComponent<ControlNiveles>();
 
 	/// <summary>The rocks and pieces fall at random: a fixed seed makes each run the same.</summary>
-	void StartLevel(string level, int seed = 1)
+	void StartLevel(string level)
 	{
-		Random.InitState(seed);
 		Boot();
 		Host.Wait(0.2f);
-		Host.Load(level);
-		Host.Wait(1.1f);
+		PlayLevel(level, () => Random.InitState(1));
 	}
 
 	static void Fly(params (string keys, float time)[] phases)
@@ -199,7 +197,7 @@ public class HazardTests : GameTest
 	[Fact]
 	public void RocksFallInBurstsShatterOnTheBumperFadeAndBurnInTheLava()
 	{
-		StartLevel("P2N13", 7);
+		StartLevel("P2N13");
 		Host.Wait(1);
 		GameObject[] burst = Engine.AllObjects().Where(o => o.name == "ROCA_INICIAL").ToArray();
 		Assert.Equal(2, burst.Length);

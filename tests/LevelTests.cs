@@ -1,6 +1,5 @@
 using System.Globalization;
 using System.Linq;
-using GooglePlayGames;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -14,19 +13,18 @@ public class LevelTests : GameTest
 	static Animator Anim(string name) => Any(name).GetComponent<Animator>();
 	static float Credits => PlayerPrefs.GetFloat("SpaceCredits");
 
-	/// <summary>Starts the game, picks the name and pilot as the menus do, and loads the level.</summary>
+	/// <summary>Starts the game, picks the name and pilot as the menus do, and goes to the level through the menus.</summary>
 	void StartLevel(string level, int pilot = 3)
 	{
 		Boot();
 		Host.Wait(0.2f);
 		PlayerPrefs.SetString("PlayerName", "Ana");
 		PlayerPrefs.SetInt("PlayerPortrait", pilot);
-		Host.Load(level);
-		Host.Wait(1.1f);
+		PlayLevel(level);
 	}
 
 	/// <summary>Holds the arrow keys of each phase ("LR" both, "L", "R") for its time, then lets go.</summary>
-	static void Fly(params (string keys, float time)[] phases)
+	internal static void Fly(params (string keys, float time)[] phases)
 	{
 		foreach (var (keys, time) in phases)
 		{
@@ -38,7 +36,7 @@ public class LevelTests : GameTest
 		Host.Key("RightArrow", false);
 	}
 	static readonly (string, float)[] StartToFuelPad = { ("LR", 0.8f), ("L", 0.5f), ("LR", 1.0f), ("R", 0.7f), ("LR", 0.4f), ("L", 0.5f), ("LR", 0.2f) };
-	static readonly (string, float)[] StartToFinish = { ("LR", 0.8f), ("L", 0.7f), ("LR", 0.9f), ("R", 0.5f), ("LR", 1.0f), ("L", 0.3f) };
+	internal static readonly (string, float)[] StartToFinish = { ("LR", 0.8f), ("L", 0.7f), ("LR", 0.9f), ("R", 0.5f), ("LR", 1.0f), ("L", 0.3f) };
 
 	static void Boost() { Host.Key("Space", true); Host.Wait(1 / 60f); Host.Key("Space", false); }
 
@@ -99,8 +97,6 @@ public class LevelTests : GameTest
 	public void LandingOnTheFinishPadPlacesTheTimeAndOpensTheNextLevel()
 	{
 		StartLevel("P1N1");
-		// ConectoRankingGOOGLE activates the sign-in platform in the main menu; nobody signs in.
-		PlayGamesPlatform.Activate();
 		string[] before = Enumerable.Range(1, 11).Select(i => PlayerPrefs.GetString("HighScore_P1N1_Pos" + i)).ToArray();
 		float credits = Credits;
 		Fly(StartToFinish);
@@ -120,6 +116,9 @@ public class LevelTests : GameTest
 		Assert.Equal("1st PLACE", Text("TxtPosition"));
 		Assert.Equal(Text("timerGUI"), Text("TxtYourTime"));
 		Assert.Contains("FadeIn", Anim("PopUpCongrats").triggers);
+		// Nobody signed in on the main menu: the finish reports nothing and still completes.
+		Assert.Contains("Play Games: sign-in failed", Engine.Log);
+		Assert.DoesNotContain(Engine.Log, l => l.StartsWith("Play Games: score"));
 
 		Host.Call("_Scripts", "NextLEVEL");
 		Host.Wait(0.1f);
@@ -191,9 +190,7 @@ public class LevelTests : GameTest
 	public void AFirstPlaceOnP1N3OpensPilot2AfterPlayingAnotherPlanet()
 	{
 		StartLevel("P2N1");
-		PlayGamesPlatform.Activate();
-		Host.Load("P1N3");
-		Host.Wait(1.1f);
+		PlayLevel("P1N3");
 		Fly(StartToFinish);
 		Host.Wait(1.5f);
 		Assert.StartsWith("ttt", PlayerPrefs.GetString("Pilotos"));
@@ -206,7 +203,6 @@ public class LevelTests : GameTest
 	public void Level10OpensTheNextPlanetOnceAndASlowerRunThanTheOwnBestIsNotSeeded()
 	{
 		StartLevel("P1N10");
-		PlayGamesPlatform.Activate();
 		float credits = Credits;
 		Fly(StartToFinish);
 		Host.Wait(1.5f);
@@ -249,7 +245,8 @@ public class LevelTests : GameTest
 	{
 		Boot();
 		Host.Wait(0.2f);
-		foreach (string menu in new[] { "MenuP1", "MenuP2" }) Engine.RegisterScene(menu, () => ScenesStart.Loading());
+		Host.Load("MenuPrincipal");
+		Host.Wait(0.05f);
 		foreach (var (level, next) in new[] { ("P2N4", "P2N5"), ("P1N15", "MenuP2"), ("P3N15", "FINAL"), ("P0N4", "MenuP1") })
 		{
 			Host.Load(level);
@@ -263,5 +260,6 @@ public class LevelTests : GameTest
 		Host.Call("_Scripts", "VOLVER_SELECCION_NIVEL");
 		Host.Wait(0.1f);
 		Assert.Equal("MenuP1", Scene);
+		Assert.Equal("Planet Kepler", Text("TextoNombrePlaneta"));
 	}
 }

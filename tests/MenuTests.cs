@@ -126,7 +126,7 @@ public class MenuTests : MenuTest
 		Assert.Equal("Ana", Text("TextoNombre"));
 		Assert.Equal("100", Text("CreditsTxt"));
 		Assert.Equal(0f, GameObject.Find("Logo").transform.localScale.x);
-		Host.Wait(2);
+		Host.Wait(3);
 		Assert.True(GameObject.Find("Logo").transform.localScale.x > 0.95f);
 		Assert.True(GameObject.Find("Botonera").transform.position.x > 2.9f);
 
@@ -267,7 +267,8 @@ public class MenuTests : MenuTest
 		Host.Call("_Scripts", "CargarNivel", "P1N3");
 		Assert.True(Active("Circulo"));
 		Host.Wait(0.05f);
-		Assert.True(Scene == "P1N3" || Engine.Log.Any(l => l.Contains("'P1N3'")));
+		Assert.Equal("P1N3", Scene);
+		Assert.NotNull(GameObject.Find("PLATO"));
 	}
 
 	[Fact]

@@ -141,6 +141,32 @@ public class RankingTests : GameTest
 		finally { StopServer(server); Environment.SetEnvironmentVariable("GAME_SERVER_URL", null); }
 	}
 
+	/// <summary>Job 12's finish: the time goes to the level's board in milliseconds, then the ship to the
+	/// server; the first medal reports its achievement; MuestroRanking shows the board.</summary>
+	[Fact]
+	public void AFinishedLevelReportsItsTimeAndFirstMedalThenSavesTheShip()
+	{
+		Process server = StartServer();
+		try
+		{
+			StartProfile(true);
+			PlayLevel("P1N1");
+			LevelTests.Fly(LevelTests.StartToFinish);
+			Host.Wait(1.5f);
+			float time = float.Parse(PlayerPrefs.GetString("HighScore_P1N1_Pos1").Split(',')[0], System.Globalization.CultureInfo.InvariantCulture);
+			long ms = (long)Mathf.Round(time * 1000);
+			int reported = Engine.Log.IndexOf("Play Games: score " + ms + " reported to " + Board);
+			Assert.True(reported >= 0);
+			WaitFor(() => Engine.Log.IndexOf("Saved.") > reported);
+			Assert.Equal(100, PlayGamesPlatform.Achievements["ACHIEVEMENT_ID_1"]);
+			Host.Call("PLATO", "MuestroRanking");
+			Assert.Equal("  1. Ana " + ms, Engine.Log[^1]);
+			Host.Call("_VARIABLES", "LoadPlato");
+			WaitFor(() => Engine.Log.Contains("MiPlato: 5"));
+		}
+		finally { StopServer(server); Environment.SetEnvironmentVariable("GAME_SERVER_URL", null); }
+	}
+
 	[Fact]
 	public void StoppedServerLogsTheErrorAndShowsShip0()
 	{
