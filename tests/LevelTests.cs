@@ -120,9 +120,16 @@ public class LevelTests : GameTest
 		Assert.Contains("Play Games: sign-in failed", Engine.Log);
 		Assert.DoesNotContain(Engine.Log, l => l.StartsWith("Play Games: score"));
 
+		string shown = Text("TxtYourTime");
 		Host.Call("_Scripts", "NextLEVEL");
 		Host.Wait(0.1f);
 		Assert.Equal("P1N2", Scene);
+		// Back on the level menu, the first tile shows the run and the second is open.
+		Host.Call("_Scripts", "VOLVER_SELECCION_NIVEL");
+		Host.Wait(0.1f);
+		Assert.Equal(shown, GameObject.Find("Nivel1").transform.Find("TxtTiempo").GetComponent<Text>().text);
+		Assert.Equal("1st", GameObject.Find("Nivel1").transform.Find("TxtPosicion").GetComponent<Text>().text);
+		Assert.True(GameObject.Find("Nivel2").GetComponent<Button>().interactable);
 	}
 
 	[Fact]
