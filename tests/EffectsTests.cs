@@ -13,18 +13,6 @@ public class EffectsTests : GameTest
 	static AudioSource Sound(string name) => GameObject.Find(name).GetComponent<AudioSource>();
 	static float Angle(float a) => (a + 540) % 360 - 180;
 
-	static void Fly(params (string keys, float time)[] phases)
-	{
-		foreach (var (keys, time) in phases)
-		{
-			Host.Key("LeftArrow", keys.Contains('L'));
-			Host.Key("RightArrow", keys.Contains('R'));
-			Host.Wait(time);
-		}
-		Host.Key("LeftArrow", false);
-		Host.Key("RightArrow", false);
-	}
-	static readonly (string, float)[] StartToFinish = { ("LR", 0.8f), ("L", 0.7f), ("LR", 0.9f), ("R", 0.5f), ("LR", 1.0f), ("L", 0.3f) };
 
 	[Fact]
 	public void ARecordedRunIsReplayedByTheGhostOnTheNextRunOfTheLevel()

@@ -38,6 +38,22 @@ public abstract class GameTest : IDisposable
 
 	protected static string Scene => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
 
+	/// <summary>Holds the arrow keys of each phase ("LR" both, "L", "R") for its time, then lets go.</summary>
+	protected static void Fly(params (string keys, float time)[] phases)
+	{
+		foreach (var (keys, time) in phases)
+		{
+			Host.Key("LeftArrow", keys.Contains('L'));
+			Host.Key("RightArrow", keys.Contains('R'));
+			Host.Wait(time);
+		}
+		Host.Key("LeftArrow", false);
+		Host.Key("RightArrow", false);
+	}
+	/// <summary>From the start pad of the level layout to the fuel pad, and to the finish pad.</summary>
+	protected static readonly (string, float)[] ToFuelPad = { ("LR", 0.8f), ("L", 0.5f), ("LR", 1.0f), ("R", 0.7f), ("LR", 0.4f), ("L", 0.5f), ("LR", 0.2f) };
+	protected static readonly (string, float)[] StartToFinish = { ("LR", 0.8f), ("L", 0.7f), ("LR", 0.9f), ("R", 0.5f), ("LR", 1.0f), ("L", 0.3f) };
+
 	public void Dispose()
 	{
 		Engine.Reset();

@@ -19,18 +19,6 @@ public class HazardTests : GameTest
 		PlayLevel(level, () => Random.InitState(1));
 	}
 
-	static void Fly(params (string keys, float time)[] phases)
-	{
-		foreach (var (keys, time) in phases)
-		{
-			Host.Key("LeftArrow", keys.Contains('L'));
-			Host.Key("RightArrow", keys.Contains('R'));
-			Host.Wait(time);
-		}
-		Host.Key("LeftArrow", false);
-		Host.Key("RightArrow", false);
-	}
-	static readonly (string, float)[] ToFuelPad = { ("LR", 0.8f), ("L", 0.5f), ("LR", 1.0f), ("R", 0.7f), ("LR", 0.4f), ("L", 0.5f), ("LR", 0.2f) };
 	static readonly (string, float)[] ToLeftPad = ToFuelPad.Select(p => (p.Item1 == "L" ? "R" : p.Item1 == "R" ? "L" : p.Item1, p.Item2)).ToArray();
 	static void Boost() { Host.Key("Space", true); Host.Wait(1 / 60f); Host.Key("Space", false); }
 

@@ -23,20 +23,6 @@ public class LevelTests : GameTest
 		PlayLevel(level);
 	}
 
-	/// <summary>Holds the arrow keys of each phase ("LR" both, "L", "R") for its time, then lets go.</summary>
-	internal static void Fly(params (string keys, float time)[] phases)
-	{
-		foreach (var (keys, time) in phases)
-		{
-			Host.Key("LeftArrow", keys.Contains('L'));
-			Host.Key("RightArrow", keys.Contains('R'));
-			Host.Wait(time);
-		}
-		Host.Key("LeftArrow", false);
-		Host.Key("RightArrow", false);
-	}
-	static readonly (string, float)[] StartToFuelPad = { ("LR", 0.8f), ("L", 0.5f), ("LR", 1.0f), ("R", 0.7f), ("LR", 0.4f), ("L", 0.5f), ("LR", 0.2f) };
-	internal static readonly (string, float)[] StartToFinish = { ("LR", 0.8f), ("L", 0.7f), ("LR", 0.9f), ("R", 0.5f), ("LR", 1.0f), ("L", 0.3f) };
 
 	static void Boost() { Host.Key("Space", true); Host.Wait(1 / 60f); Host.Key("Space", false); }
 
@@ -48,15 +34,15 @@ public class LevelTests : GameTest
 		Assert.Equal("Piloto_chico_3", GameObject.Find("Portrait").GetComponent<Image>().sprite.name);
 		Assert.Equal("00:00:00", Text("timerGUI"));
 
-		Fly(StartToFuelPad.Take(1).ToArray());
+		Fly(ToFuelPad.Take(1).ToArray());
 		Assert.True(Body.position.y > 0.3f && Ship.combustible < 80);
 		Assert.NotEqual("00:00:00", Text("timerGUI"));
 		Assert.True(GameObject.Find("PulgarIzq").GetComponent<Image>().enabled);
 		Assert.Equal(Body.position.y + 0.02f, GameObject.Find("Main Camera").transform.position.y, 3);
-		Fly(StartToFuelPad.Skip(1).Take(1).ToArray());
+		Fly(ToFuelPad.Skip(1).Take(1).ToArray());
 		Assert.True(Body.rotation < -2 && Body.velocity.x > 0.5f);
 
-		Fly(StartToFuelPad.Skip(2).ToArray());
+		Fly(ToFuelPad.Skip(2).ToArray());
 		Host.Wait(0.5f);
 		Assert.True(Ship.combustible < 30);
 		Assert.True(Anim("LowFuel").GetBool("Visible"));
@@ -159,7 +145,7 @@ public class LevelTests : GameTest
 	public void ACrashAfterTheCheckpointAsksAndRespawnsRightOfItWithASecondAdded()
 	{
 		StartLevel("P1N1");
-		Fly(StartToFuelPad);
+		Fly(ToFuelPad);
 		Host.Wait(2);
 		float saved = PlayerPrefs.GetFloat("TiempoCheckpoint");
 		Boost();

@@ -151,7 +151,7 @@ public class RankingTests : GameTest
 		{
 			StartProfile(true);
 			PlayLevel("P1N1");
-			LevelTests.Fly(LevelTests.StartToFinish);
+			Fly(StartToFinish);
 			Host.Wait(1.5f);
 			float time = float.Parse(PlayerPrefs.GetString("HighScore_P1N1_Pos1").Split(',')[0], System.Globalization.CultureInfo.InvariantCulture);
 			long ms = (long)Mathf.Round(time * 1000);
