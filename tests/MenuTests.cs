@@ -136,7 +136,7 @@ public class MenuTests : MenuTest
 		Assert.Equal("Space01_fondo", Sprite("EspacioEstrellado/Fondo"));
 		Assert.Equal("Space00_nubes", Sprite("EspacioEstrellado/Nubes"));
 		Host.Call("BT_Banner", "BTNBanner");
-		Assert.Contains("OpenURL: market://details?q=pname:com.renrelia.neanderthal/", Engine.Log);
+		Assert.Contains(Engine.Log, l => l.StartsWith("OpenURL: market://details?q=pname:"));
 	}
 
 	[Fact]

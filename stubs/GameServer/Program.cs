@@ -53,12 +53,12 @@ public static class Program
 		string path = q < 0 ? target : target.Substring(0, q);
 		var query = System.Web.HttpUtility.ParseQueryString(q < 0 ? "" : target.Substring(q + 1));
 		string id = query["UserId"] ?? "";
-		switch (path)
+		switch (path.Substring(path.LastIndexOf('/') + 1))
 		{
-			case "/spacerally/SavePlato.php":
+			case "SavePlato.php":
 				platos[id] = query["Plato"] ?? "";
 				return "Saved.";
-			case "/spacerally/CheckPlato.php":
+			case "CheckPlato.php":
 				return platos.TryGetValue(id, out string plato) ? plato : "No Id.";
 			default:
 				return null;
