@@ -22,7 +22,6 @@ namespace UnityEngine
 		internal static string pendingScene;
 		internal static List<AsyncOperation> asyncOps = new List<AsyncOperation>();
 		static int loading, assetScope;
-		static bool inCoroutinePass;
 		/// <summary>Set by Application.Quit; the host's loop ends when it is true.</summary>
 		public static bool QuitRequested;
 		/// <summary>Runs once a frame after the scripts' Update; the 2D physics hooks in here.</summary>
@@ -363,7 +362,7 @@ namespace UnityEngine
 				foreach (FieldInfo f in k.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					if (skipFields.Contains(f.Name) && k.Assembly == engineAssembly) continue;
-					bool serialized = f.IsPublic && !f.IsNotSerialized || f.GetCustomAttribute<SerializeField>() != null;
+					bool serialized = f.IsPublic && f.GetCustomAttribute<NonSerializedAttribute>() == null || f.GetCustomAttribute<SerializeField>() != null;
 					if (!engineType && k.Assembly != engineAssembly && !serialized) continue;
 					if (f.IsInitOnly && f.FieldType.IsValueType) continue;
 					object v = f.GetValue(src);
