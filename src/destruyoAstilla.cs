@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 using UnityEngine.SceneManagement;
 
 
@@ -54,5 +55,11 @@ public class destruyoAstilla : MonoBehaviour
             this.StartCoroutine("MatoPiedra");
         }
         
+    }
+
+    IEnumerator MatoPiedra()
+    {
+        yield return new WaitForSeconds(1f);
+        Destroy(gameObject);
     }
 }

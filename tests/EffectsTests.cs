@@ -166,6 +166,8 @@ public class EffectsTests : GameTest
 		Assert.True(Vector2.Distance(cam, luces) < 0.2f && luces.z == 0 && cam.z == -10);
 		Assert.False(GameObject.Find("Chimenea").GetComponent<SpriteRenderer>().enabled);
 		Assert.InRange(Engine.AllObjects().Count(o => o.name == "Chimenea(Clone)"), 1, 2);
+		GameObject puff = GameObject.Find("Chimenea(Clone)");
+		Assert.True(puff.GetComponent<SpriteRenderer>().enabled && puff.GetComponent<Animator>().enabled);
 
 		// The rock trap's rocks shatter into a smoke puff that lives 0.4 s.
 		Host.Load("P1N4");
@@ -175,5 +177,10 @@ public class EffectsTests : GameTest
 		Assert.True(humito != null);
 		Host.Wait(0.2f);
 		Assert.True(humito == null);
+
+		// Crate splinters that fall into the lava are removed 1 s later, before their own fade ends.
+		Transform astillas = UnityEngine.Object.Instantiate(GameObject.Find("PLATO").GetComponent<PlatoScript>().astillasCont, GameObject.Find("Lava").transform.position, Quaternion.identity);
+		Host.Wait(1.1f);
+		Assert.Empty(astillas.GetComponentsInChildren<destruyoAstilla>());
 	}
 }
