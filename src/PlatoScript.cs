@@ -1361,7 +1361,7 @@ public class PlatoScript : MonoBehaviour
         if (!DEMO)
         {
             // When the next index is past the string, the planet is done and the current level
-            // moves to level 1 of the next planet.
+            // moves to level 1 of the next planet, if there is one.
             if (sigNivel < pilotista.Length)
             {
                 pilotista = pilotista.Remove(sigNivel, 1);
@@ -1369,7 +1369,7 @@ public class PlatoScript : MonoBehaviour
                 PlayerPrefs.SetString("P" + pp, pilotista);
                 PlayerPrefs.SetString("NivelActual", "P" + pp + "N" + sigNivel);
             }
-            else
+            else if (int.Parse(pp) + 1 < PlayerPrefs.GetInt("TotalPlanetas"))
             {
                 int sigPlaneta = int.Parse(pp) + 1;
                 MiNivelActual = "P" + sigPlaneta + "N1";
@@ -1420,7 +1420,7 @@ public class PlatoScript : MonoBehaviour
                 // A new planet is opened only if it exists and is still locked, which is checked
                 // by its first character being 'f'. This is also what makes the 500-credit bonus a
                 // one-time award.
-                if (ppe <= PlayerPrefs.GetInt("TotalPlanetas"))
+                if (ppe < PlayerPrefs.GetInt("TotalPlanetas"))
                 {
                     string pilotistaPE = PlayerPrefs.GetString("P" + ppe);
                     if (pilotistaPE[0] == 'f')

@@ -193,7 +193,7 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void Level10OpensTheNextPlanetOnceAndASlowerRunThanTheOwnBestIsNotSeeded()
+	public void Level10OpensTheNextPlanetOnceButNoPlanetPastTheLastAndASlowerRunThanTheOwnBestIsNotSeeded()
 	{
 		StartLevel("P1N10");
 		float credits = Credits;
@@ -215,6 +215,18 @@ public class LevelTests : GameTest
 		Assert.True(GameObject.Find("Cong_D").activeSelf);
 		Assert.Equal(credits + 800, Credits);
 		Assert.Equal(1, PlayerPrefs.GetInt("Medals"));
+
+		// Planet 3 is the last: its level 10 pays the place alone, its level 15 stays the current level.
+		PlayLevel("P3N10");
+		Fly(StartToFinish);
+		Host.Wait(1.5f);
+		Assert.Equal("1st PLACE", Text("TxtPosition"));
+		Assert.Equal(credits + 800 + 300, Credits);
+		Assert.Equal('t', PlayerPrefs.GetString("P3")[11]);
+		PlayLevel("P3N15");
+		Fly(StartToFinish);
+		Host.Wait(1.5f);
+		Assert.Equal("P3N15", PlayerPrefs.GetString("NivelActual"));
 	}
 
 	[Fact]
