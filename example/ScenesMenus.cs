@@ -144,6 +144,8 @@ public static class ScenesMenus
 		GameObject selector = Obj("SelectorPlanetas", pagina.transform);
 		string[] nombres = { "Flight School", "Kepler", "Natur", "Ygnus" };
 		for (int n = 0; n <= 3; n++) PlanetCard(selector.transform, n, nombres[n]);
+		// The card beyond Ygnus: planet 4 has no progress string, so it keeps the locked look.
+		PlanetCard(selector.transform, 4, null);
 		selector.Add<SelectorPlanetas>();
 		Btn("BT_Nav_Izq", pagina.transform);
 		Btn("BT_Nav_Der", pagina.transform);
@@ -163,9 +165,17 @@ public static class ScenesMenus
 		GameObject locked = Obj("PlanetaLocked", modelo.transform);
 		Image frame = Img("Frame", card.transform);
 		Text nombreTxt = Txt("NombrePlaneta", card.transform);
-		Txt("LockedText", card.transform);
+		Text lockedTxt = Txt("LockedText", card.transform);
 		Text pistas = Txt("NumPistas", card.transform);
 		if (n > 0) Txt("NumEstrellas", card.transform);
+		if (nombre == null)
+		{
+			lockedTxt.text = "LOCKED";
+			card.GetComponent<Button>().interactable = false;
+			planetaGO.SetActive(false);
+			frame.sprite = Sprite("UI/FrameLocked");
+			return;
+		}
 		card.Add<ConfigPlanetaSelector>(c =>
 		{
 			c.NombrePlaneta = nombre; c.NumeroPlaneta = n.ToString();

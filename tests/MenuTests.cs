@@ -230,8 +230,12 @@ public class MenuTests : MenuTest
 		Host.Call("SelectorPlanetas", "SiguienteItm");
 		Host.Wait(0.5f);
 		Assert.True(On("BT_Nav_Izq"));
-		Assert.False(On("BT_Nav_Der"));
+		Assert.True(On("BT_Nav_Der"));
 		Assert.Equal(-5.6f, GameObject.Find("SelectorPlanetas").transform.position.x, 1);
+		Host.Call("SelectorPlanetas", "SiguienteItm");
+		Host.Wait(0.5f);
+		Assert.False(On("BT_Nav_Der"));
+		Assert.Equal(-8.4f, GameObject.Find("SelectorPlanetas").transform.position.x, 1);
 	}
 
 	[Fact]
