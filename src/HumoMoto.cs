@@ -37,9 +37,9 @@ public class HumoMoto : MonoBehaviour {
 		{
 
 			// Copies get an expiry time; the original uses the field as its next spawn time.
-			// Copies are cloned from the hidden original, so they turn their own look back on.
 			TiempoNuevoHumo = Time.time + TiempoEntreHumos;
 
+			// Copies are cloned from the hidden original, so they turn their own look back on.
 			this.gameObject.GetComponent<Animator>().enabled = true;
 
 			this.gameObject.GetComponent<SpriteRenderer>().enabled = true;
