@@ -186,13 +186,14 @@ public class ARMADO_RANKING : MonoBehaviour {
 
                         Social.LoadUsers(userIds.ToArray(), (UnityEngine.SocialPlatforms.IUserProfile[] users) =>
                         {
-                            // Keeps at most 11 profiles. The table itself stops at 10 rows.
+                            // Keeps one profile per score, since the table walks the scores past
+                            // row 10 when the friends view skips players.
                             PlayersRanked.Clear();
 
                             int contador = 0;
                             foreach (UnityEngine.SocialPlatforms.IUserProfile user in users)
                             {
-                                if (contador < 11)
+                                if (contador < userIds.Count)
                                 {
                                     PlayersRanked.Add(user);
                                     contador++;
@@ -232,7 +233,7 @@ public class ARMADO_RANKING : MonoBehaviour {
                 StartCoroutine(Loading());
                 ((GooglePlayGames.PlayGamesPlatform)Social.Active).LoadScores(IDLeaderBoardActual, (UnityEngine.SocialPlatforms.IScore[] scores) =>
                 {
-                    // On an empty result loadingData is never reset, so the spinner keeps turning.
+                    // An empty result stops the spinner; there is no table to build.
                     if (scores.Length > 0)
                     {
                         Debug.Log("Got " + scores.Length + " scores");
@@ -265,6 +266,10 @@ public class ARMADO_RANKING : MonoBehaviour {
                             YaCargue = true;
                             RANKING_GOOGLE_ARMO(friends);
                         });
+                    }
+                    else
+                    {
+                        loadingData = false;
                     }
                 });
             }
@@ -440,7 +445,10 @@ public class ARMADO_RANKING : MonoBehaviour {
         ColorBt(BtGPFriends.GetComponent<Button>(), false);
         ColorBt(BtGPAll.GetComponent<Button>(), false);
         TituloRanking.text = "Local Ranking";
+        // Portraits and ships still loading for the online rows must not land on the local ones.
+        StopAllCoroutines();
         loadingData = false;
+        LoaderSmall.gameObject.SetActive(loadingData);
         for (int i = 1; i <= 10; i++)
         {
 
@@ -521,10 +529,11 @@ public class ARMADO_RANKING : MonoBehaviour {
 
 
     /// <summary>
-    /// Seconds to mm:ss:cc. For example, 75.456 becomes 01:15:46.
+    /// Seconds to mm:ss:cc. For example, 75.456 becomes 01:15:46, and 75.996 becomes 01:16:00.
     /// </summary>
     string FormatTimer(float tiempo)
     {
+        tiempo = Mathf.Round(tiempo * 100) / 100;
         float minutes = Mathf.Floor(tiempo / 60);
         float seconds = Mathf.Floor(tiempo % 60);
         float dsegundos = Mathf.Round((tiempo - (minutes * 60) - seconds) * 100);
@@ -535,10 +544,11 @@ public class ARMADO_RANKING : MonoBehaviour {
 
     /// <summary>
     /// Milliseconds to mm:ss:cc. For example, 75456 gives 01:15:46. The centiseconds are rounded,
-    /// so 995 ms or more shows as 100.
+    /// so 75996 gives 01:16:00.
     /// </summary>
     string FormatGoogleTime(float GoogleTime)
     {
+        GoogleTime = Mathf.Round(GoogleTime / 10) * 10;
         float dsegundos = Mathf.Round(((GoogleTime / 10) % 100));
         float seconds = Mathf.Floor((GoogleTime / 1000) % 60);
         float minutes = Mathf.Floor((GoogleTime / 60000));

@@ -114,6 +114,20 @@ public class RankingTests : GameTest
 	}
 
 	[Fact]
+	public void FriendsAfterTheFirstLoadReachScoresPastTheEleventh()
+	{
+		StartProfile(true);
+		for (int i = 1; i <= 11; i++) PlayGamesPlatform.AddPlayerScore(Board, "p" + i, "P" + i, 1000 * i, false);
+		PlayGamesPlatform.AddPlayerScore(Board, "b2", "Bea", 90000, true);
+		Social.ReportScore(60000, Board, null);
+		LoadRanking();
+		Host.Call("ARMADO_RANKING", "RANKING_GOOGLE");
+		Host.Call("ARMADO_RANKING", "RANKING_GOOGLE_NUEVO", "true");
+		Assert.Equal(new[] { "Ana", "Bea" }, new[] { 1, 2 }.Select(i => Txt("NombreCompetidor" + i + "Txt").text));
+		Assert.Equal("01:30:00", Txt("Tiempo2Txt").text);
+	}
+
+	[Fact]
 	public void ShipIsSavedOnTheServerAndShownInTheRanking()
 	{
 		Process server = StartServer();
