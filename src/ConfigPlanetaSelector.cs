@@ -127,8 +127,8 @@ public class ConfigPlanetaSelector : MonoBehaviour {
 						string mN = PlayerPrefs.GetString ("HighScore_"+LvlNow+I+"_Pos"+J);
 						
 						// Only the first filled position counts per track; a position-11 entry
-						// adds nothing.
-						if(mN.Split(',')[2] != string.Empty)
+						// adds nothing, and neither does a position with no entry stored.
+						if(mN.Split(',').Length > 2 && mN.Split(',')[2] != string.Empty)
 						{					
 							
 							if(J < 4 )

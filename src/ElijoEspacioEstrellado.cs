@@ -49,7 +49,9 @@ public class ElijoEspacioEstrellado : MonoBehaviour {
 		if(Indice==TotalPlanetas+1){
 			Indice=1;
 		}
-		Variables.PlanetaActual=Indice;
+		if(Variables != null) {
+			Variables.PlanetaActual=Indice;
+		}
 		Debug.Log (Indice);
 		//Permitir que sean mas de 9
 		if(Indice<10){

@@ -31,7 +31,7 @@ public class ElijoPlanetaInicio : MonoBehaviour {
 	public void SwitchPlaneta(){
 		Indice++;
 		// Wraps back to 1 after TotalPlanetas; resource names are not padded, e.g. "P3_planeta".
-		if(Indice==TotalPlanetas+1){
+		if(Indice>TotalPlanetas){
 			Indice=1;
 		}
 		Debug.Log (Indice);

@@ -124,8 +124,8 @@ public class Selector : MonoBehaviour {
             NombrePilotoTEXT.text = Variables.NOMBRESPILOTOS[SeleccionActual];
             ReqTEXT.text = Variables.REQUISITOS[SeleccionActual];
 			      PriceTEXT.text = "or buy for " + Variables.PRECIOS[SeleccionActual];
-			      // Strictly less than, so holding exactly the price keeps Buy disabled.
-			      if (Variables.PRECIOS[SeleccionActual] < Currency.SpaceCredits) {
+			      // Holding exactly the price is enough to buy.
+			      if (Variables.PRECIOS[SeleccionActual] <= Currency.SpaceCredits) {
 				     BtBuy.interactable = true; } else { BtBuy.interactable = false; }
             LOCK_anim.SetBool ("Visible", true);
             NAME_anim.SetBool ("Visible", false);

@@ -69,9 +69,9 @@ public class SelectorPlanetas : MonoBehaviour {
 						EstadoSelector = "moviendo";
 					}
 					
-					// The clamp keeps x within 0.2 of the last slot, -(TOTAL-1)*2.8; with TOTAL 4
-					// that is -8.6 to -8.2.
-					NuevaX = Mathf.Clamp (transform.position.x + touch.deltaPosition.x / 50, -(TOTAL-1) * 2.8f - 0.2f, -(TOTAL-1) * 2.8f + 0.2f);
+					// The clamp keeps x from 0.2 past the last slot, -(TOTAL-1)*2.8, to 0.2 past the
+					// first; with TOTAL 4 that is -8.6 to 0.2.
+					NuevaX = Mathf.Clamp (transform.position.x + touch.deltaPosition.x / 50, -(TOTAL-1) * 2.8f - 0.2f, 0.2f);
 					lerpSpeed = 0.3f;
 					
 					NuevaPos = new Vector3 (NuevaX, transform.position.y, transform.position.z);

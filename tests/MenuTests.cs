@@ -77,10 +77,10 @@ public class MenuTests : MenuTest
 	}
 
 	[Fact]
-	public void BuyingALockedPilotNeedsMoreThanItsPriceAndOpensIt()
+	public void BuyingALockedPilotNeedsItsPriceAndOpensIt()
 	{
 		Menu("MenuSeleccionPlato");
-		Host.Call("CreditsCounter", "SpaceCredit", "1000");
+		Host.Call("CreditsCounter", "SpaceCredit", "999");
 		Host.Call("Selector", "SiguienteItm");
 		Host.Call("Selector", "SiguienteItm");
 		Host.Wait(0.05f);
@@ -94,7 +94,7 @@ public class MenuTests : MenuTest
 
 		Host.Call("Selector", "ComproPlato");
 		Host.Wait(0.05f);
-		Assert.Equal(1f, PlayerPrefs.GetFloat("SpaceCredits"));
+		Assert.Equal(0f, PlayerPrefs.GetFloat("SpaceCredits"));
 		Assert.Equal("ttt", PlayerPrefs.GetString("Pilotos").Substring(0, 3));
 		Assert.Equal(2, PlayerPrefs.GetInt("PlayerPortrait"));
 		Assert.Equal(2, Get<Selector>("Selector").SeleccionActual);
