@@ -329,7 +329,7 @@ public class ControlNiveles : MonoBehaviour {
 			}
 		}
 		TextoNivel.text="Level "+PlayerPrefs.GetString("NivelActual")+" CLEARED!";
-		CongratsAnim.SetTrigger ("FadeIn");
+		CongratsEscuelaAnim.SetTrigger ("FadeIn");
 		// Position 11 marks a run without a placement, so only the time is shown.
 		if(Pos!=11){
 			TextoTime.text=MiTiempo;

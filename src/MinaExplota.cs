@@ -128,7 +128,7 @@ public class MinaExplota : MonoBehaviour {
 		// MINATOPA; a MINA explodes on any contact.
 		if (this.gameObject.tag == "MINATOPA") 
 		{			
-			if(colli.gameObject.tag == "MINA")//si me toca de nuevo
+			if(colli.gameObject.tag == "MINA" && !explotada)//si me toca de nuevo
 			{
 				ExplotoMina ();
 			}
@@ -137,7 +137,7 @@ public class MinaExplota : MonoBehaviour {
 				Counter ();
 			}
 		}
-		else if (this.gameObject.tag == "MINA") 
+		else if (this.gameObject.tag == "MINA" && !explotada) 
 		{
 			ExplotoMina ();
 		}

@@ -859,16 +859,13 @@ public class PlatoScript : MonoBehaviour
             MiRecarga.GetComponent<swapSprite>().estado = true;
             if (EntroCheckpoint)
             {
-                // A new checkpoint is saved only when both its x and y differ from the stored
-                // ones. The level time is stored with it so a restart resumes the clock.
-                if (MiRecarga.transform.position.x != PlayerPrefs.GetFloat("checkpoint_x"))
+                // A new checkpoint is saved when its x or y differs from the stored one. The level
+                // time is stored with it so a restart resumes the clock.
+                if (MiRecarga.transform.position.x != PlayerPrefs.GetFloat("checkpoint_x") || MiRecarga.transform.position.y != PlayerPrefs.GetFloat("checkpoint_y"))
                 {
-                    if (MiRecarga.transform.position.y != PlayerPrefs.GetFloat("checkpoint_y"))
-                    {
-                        PlayerPrefs.SetFloat("checkpoint_x", MiRecarga.transform.position.x);
-                        PlayerPrefs.SetFloat("checkpoint_y", MiRecarga.transform.position.y);
-                        PlayerPrefs.SetFloat("TiempoCheckpoint", TiempoNivel);
-                    }
+                    PlayerPrefs.SetFloat("checkpoint_x", MiRecarga.transform.position.x);
+                    PlayerPrefs.SetFloat("checkpoint_y", MiRecarga.transform.position.y);
+                    PlayerPrefs.SetFloat("TiempoCheckpoint", TiempoNivel);
                 }
                 coll.gameObject.GetComponent<Animator>().SetTrigger("Checkpoint");
             }

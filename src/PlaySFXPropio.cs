@@ -16,7 +16,7 @@ public class PlaySFXPropio : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		audio0 = AddAudio();
-		// With no _SFX object SFX_script stays null and PLAYme throws.
+		// With no _SFX object SFX_script stays null and the sounds play with no setting to follow.
 		if (GameObject.Find ("_SFX") != null) {
 			SFX_script = GameObject.Find ("_SFX").GetComponent<SonidosHabilitados>();
 		}
@@ -47,7 +47,7 @@ public class PlaySFXPropio : MonoBehaviour {
 	}
 
 	public void PLAYme() {
-		if (SFX_script.Habilitado) {
+		if (SFX_script == null || SFX_script.Habilitado) {
 			// A small pitch and volume jitter keeps repeated plays from sounding the same.
 			audio0.pitch = Random.Range (0.99f, 1.01f);
 			if (!loop) {
@@ -58,7 +58,7 @@ public class PlaySFXPropio : MonoBehaviour {
 		}
 	}
 	public void PLAYmeVol(float vol) {
-		if (SFX_script.Habilitado) {
+		if (SFX_script == null || SFX_script.Habilitado) {
 			audio0.pitch = Random.Range (0.99f, 1.01f);
 			if (!loop) {
 				audio0.PlayOneShot (audio0.clip, vol);

@@ -15,6 +15,11 @@ public class SaveGhost : MonoBehaviour
     [HideInInspector] public List<string> Posiciones;
     int indice;
     float Tiempo;
+    // The replay keeps its own samples, index and clock, so a run can be recorded while a ghost
+    // replays.
+    List<string> PosicionesGhost = new List<string>();
+    int indiceGhost;
+    float TiempoGhost;
     public float Intervalo = 0.3f;
 
     float posX, posY, rot, dist;
@@ -64,29 +69,27 @@ public class SaveGhost : MonoBehaviour
             GHOST.SetActive(true);
             LoadRun = false;
             loadingGhost = true;
-            // Posiciones is appended to, not cleared, so loading after a recording in the same
-            // session mixes both runs.
-            indice = 0;
+            indiceGhost = 0;
             load(SceneManager.GetActiveScene().name);
         }
 
         if(loadingGhost)
         {
-            Tiempo += Time.deltaTime;
-            // Each step reads the next entry's position once Tiempo passes the current entry's
+            TiempoGhost += Time.deltaTime;
+            // Each step reads the next entry's position once TiempoGhost passes the current entry's
             // time, so the ghost heads one sample ahead.
-            if(indice < Posiciones.Count-1)
+            if(indiceGhost < PosicionesGhost.Count-1)
             {
                 // float.Parse uses the current culture, so the file must be read with the same
                 // decimal separator it was written with.
-                if(Tiempo >= float.Parse(Posiciones[indice].Split(',')[0]))
+                if(TiempoGhost >= float.Parse(PosicionesGhost[indiceGhost].Split(',')[0]))
                 {
-                    posX = float.Parse(Posiciones[indice+1].Split(',')[1]);
-                    posY = float.Parse(Posiciones[indice+1].Split(',')[2]);
-                    rot = float.Parse(Posiciones[indice+1].Split(',')[3]);
+                    posX = float.Parse(PosicionesGhost[indiceGhost+1].Split(',')[1]);
+                    posY = float.Parse(PosicionesGhost[indiceGhost+1].Split(',')[2]);
+                    rot = float.Parse(PosicionesGhost[indiceGhost+1].Split(',')[3]);
                     dist = Vector2.Distance(GHOST.transform.position, new Vector2(posX, posY));
                     
-                    indice ++;
+                    indiceGhost ++;
                 }
             }
             else
@@ -128,10 +131,17 @@ public class SaveGhost : MonoBehaviour
     private void load(string Nivel)
     {
         string NomAlias = Application.persistentDataPath + "/ghost" + Nivel + ".txt";
+        if (!File.Exists(NomAlias))
+        {
+            // No run of this level was saved yet, so there is no ghost to show.
+            loadingGhost = false;
+            GHOST.SetActive(false);
+            return;
+        }
         StreamReader texto = new StreamReader(NomAlias);
         while (!texto.EndOfStream)
         {
-            Posiciones.Add(texto.ReadLine());
+            PosicionesGhost.Add(texto.ReadLine());
         }
         texto.Close();
 

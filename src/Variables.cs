@@ -58,6 +58,9 @@ public class Variables : MonoBehaviour
 
     void Awake()
     {
+        // Times and positions are kept as comma-separated text, so numbers are written and read
+        // with a decimal point whatever the device's language.
+        System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
     }
 
     void Start()

@@ -31,6 +31,7 @@ public class WindowsDanceToMusic : MonoBehaviour {
 			// m == -1 marks that the music stopped; a new BEATS coroutine starts and the step
 			// count resets to 0.
 			if(m == -1) {
+				StopCoroutine("BEATS");
 				StartCoroutine("BEATS",0.75f);
 				m = 0;
 			}

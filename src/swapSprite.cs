@@ -27,11 +27,11 @@ public class swapSprite : MonoBehaviour {
 	}
 
     /// <summary>
-    /// The parameter hides the field, so this does not update estado and Update may switch the
-    /// sprite back on the next frame.
+    /// Sets estado and the sprite at once, so Update keeps the new sprite.
     /// </summary>
     public void cambioSprite(bool estado)
     {
+        this.estado = estado;
         if (estado == true)
 		{
 			GetComponent<SpriteRenderer>().sprite = spriteON;

@@ -42,7 +42,8 @@ public class trailSize : MonoBehaviour
         {
         // Trail length follows speed plus spin, easing 20% per frame, and B copies A.
         MiTrailA.time = Mathf.Lerp(MiTrailA.time, PlatoRB.velocity.magnitude + Mathf.Abs(PlatoRB.angularVelocity), 0.2f);
-        MiTrailB.time = MiTrailA.time;
+        if(MiTrailB != null)
+            MiTrailB.time = MiTrailA.time;
         }
     }
 }

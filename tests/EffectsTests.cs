@@ -19,10 +19,18 @@ public class EffectsTests : GameTest
 	{
 		try
 		{
-			Environment.SetEnvironmentVariable("GHOST_RUN", "save");
+			// No run of the level saved yet: no ghost and no error.
+			Environment.SetEnvironmentVariable("GHOST_RUN", "load");
 			Boot();
 			Host.Wait(0.2f);
 			PlayGamesPlatform.Activate();
+			Host.Load("P1N1");
+			Host.Wait(1.1f);
+			Fly(StartToFinish.Take(1).ToArray());
+			Assert.False(Any("GHOST").activeSelf);
+			Assert.DoesNotContain(Engine.Log, l => l.StartsWith("Exception"));
+
+			Environment.SetEnvironmentVariable("GHOST_RUN", "save");
 			Host.Load("P1N1");
 			Host.Wait(1.1f);
 			Fly(StartToFinish);
@@ -36,17 +44,21 @@ public class EffectsTests : GameTest
 			Assert.Equal(GameObject.Find("PLATO").GetComponent<PlatoScript>().TiempoNivel, last[0], 3);
 			Assert.True(last[1] > 7 && rows[0][1] < 0.1f);
 
+			// The next run replays the ghost and, recorded too, saves only itself.
 			Environment.SetEnvironmentVariable("GHOST_RUN", "load");
 			Host.Load("P1N1");
+			GameObject.Find("_PLATO_TODO").GetComponent<SaveGhost>().SaveRun = true;
 			Host.Wait(1.1f);
 			GameObject ghost = Any("GHOST");
 			Assert.False(ghost.activeSelf);
 			Fly(StartToFinish.Take(3).ToArray());
 			Assert.True(ghost.activeSelf);
 			Assert.InRange(ghost.transform.position.x, 1, 4);
-			Host.Wait(3);
+			Fly(StartToFinish.Skip(3).ToArray());
+			Host.Wait(1.5f);
 			Assert.False(ghost.activeSelf);
 			Assert.Equal(new Vector3(last[1], last[2], 0), ghost.transform.position);
+			Assert.InRange(File.ReadAllLines(Path.Combine(DataPath, "ghostP1N1.txt")).Length, 12, 20);
 		}
 		finally { Environment.SetEnvironmentVariable("GHOST_RUN", null); }
 	}

@@ -33,6 +33,13 @@ public class LevelTests : GameTest
 		Assert.Equal(new Vector2(0, -0.06f), Body.position);
 		Assert.Equal("Piloto_chico_3", GameObject.Find("Portrait").GetComponent<Image>().sprite.name);
 		Assert.Equal("00:00:00", Text("timerGUI"));
+		// The pad's sprite keeps what a call sets; an earlier checkpoint at the pad's height doesn't stop it saving.
+		SpriteRenderer pad = GameObject.Find("plat_RECARGA").GetComponent<SpriteRenderer>();
+		Host.Call("plat_RECARGA", "cambioSprite", "true");
+		Host.Wait(1 / 60f);
+		Assert.Equal("Niveles/recarga_on", pad.sprite.name);
+		Host.Call("plat_RECARGA", "cambioSprite", "false");
+		PlayerPrefs.SetFloat("checkpoint_y", -0.66f);
 
 		Fly(ToFuelPad.Take(1).ToArray());
 		Assert.True(Body.position.y > 0.3f && Ship.combustible < 80);
@@ -52,7 +59,7 @@ public class LevelTests : GameTest
 		Assert.Equal(5, PlayerPrefs.GetFloat("checkpoint_x"));
 		Assert.Equal(-0.66f, PlayerPrefs.GetFloat("checkpoint_y"));
 		Assert.True(PlayerPrefs.GetFloat("TiempoCheckpoint") > 4);
-		Assert.Equal("Niveles/recarga_on", GameObject.Find("plat_RECARGA").GetComponent<SpriteRenderer>().sprite.name);
+		Assert.Equal("Niveles/recarga_on", pad.sprite.name);
 
 		Boost();
 		Assert.Equal("x2", Text("FrenoCargas"));
@@ -116,6 +123,23 @@ public class LevelTests : GameTest
 		Assert.Equal(shown, GameObject.Find("Nivel1").transform.Find("TxtTiempo").GetComponent<Text>().text);
 		Assert.Equal("1st", GameObject.Find("Nivel1").transform.Find("TxtPosicion").GetComponent<Text>().text);
 		Assert.True(GameObject.Find("Nivel2").GetComponent<Button>().interactable);
+	}
+
+	[Fact]
+	public void AFinishOnADeviceWithADecimalCommaStoresTimesWithAPoint()
+	{
+		CultureInfo device = CultureInfo.CurrentCulture;
+		try
+		{
+			CultureInfo.CurrentCulture = new CultureInfo("es-ES");
+			StartLevel("P1N1");
+			Fly(StartToFinish);
+			Host.Wait(1.5f);
+			Assert.Matches(@"^\d+\.\d+,3,Ana$", PlayerPrefs.GetString("HighScore_P1N1_Pos1"));
+			Assert.Equal("08.71,16,", PlayerPrefs.GetString("HighScore_P1N1_Pos2"));
+			Assert.Equal("1st PLACE", Text("TxtPosition"));
+		}
+		finally { CultureInfo.CurrentCulture = device; }
 	}
 
 	[Fact]
