@@ -28,8 +28,8 @@ public class WindowsDanceToMusic : MonoBehaviour {
 
 		if(MusicaSource.isPlaying) {
 
-			// m == -1 marks that the music stopped; a new BEATS coroutine starts and the step
-			// count resets to 0.
+			// m == -1 marks that the music stopped; a new BEATS coroutine replaces the old one and
+			// the step count resets to 0.
 			if(m == -1) {
 				StopCoroutine("BEATS");
 				StartCoroutine("BEATS",0.75f);
