@@ -7,8 +7,8 @@ public class BurbujaLava : MonoBehaviour {
 	
 	void Start () {
 		// Spawn range is fixed at Start: 3 units either side of the parent's x.
-		MinX = transform.parent.transform.position.x-3;
-		MaxX = transform.parent.transform.position.x+3;
+		MinX = transform.parent.position.x-3;
+		MaxX = transform.parent.position.x+3;
 	}
 	
 	void Update () {

@@ -16,7 +16,7 @@ public class CargoPilotosOnLoad : MonoBehaviour {
         foreach (Sprite spryImage in SpritesArr)
         {
             if(c > 0) {
-                GameObject g = Instantiate(PILOTO_UI) as GameObject;
+                GameObject g = Instantiate(PILOTO_UI);
                 g.transform.parent = this.transform;
                 // Cards are spaced 3 units apart, with the first one at x = 3.
                 g.transform.localPosition = new Vector2(c * 3, 0);

@@ -57,7 +57,7 @@ public class ConitoScript : MonoBehaviour {
 		Debug.Log ("CONITO HIT!: " + coli.relativeVelocity.magnitude);
 
 		// Volume is impact speed divided by 4.
-		GetComponent<PlaySFXPropio> ().PLAYmeVol ((float)coli.relativeVelocity.magnitude / 4f);
+		GetComponent<PlaySFXPropio> ().PLAYmeVol (coli.relativeVelocity.magnitude / 4f);
 
 		
 	}

@@ -50,10 +50,10 @@ public class DestruyoRocas : MonoBehaviour {
 					for (int n = 0; n < 3; n++) {
 						// Clones carry this script, so each gets its own lifetime and may shatter
 						// again if still above 0.9 scale.
-						GameObject GO1 = Instantiate(gameObject, new Vector3(positionAA.x + Random.Range(-0.5f,0.5f), positionAA.y + Random.Range(-0.5f,0.5f), 0f), rotacionAA) as GameObject;
+						GameObject GO1 = Instantiate(gameObject, new Vector3(positionAA.x + Random.Range(-0.5f,0.5f), positionAA.y + Random.Range(-0.5f,0.5f), 0f), rotacionAA);
 						// Fragments get a quarter to half of this rock's scale.
 						float escalaAA = Random.Range(gameObject.transform.localScale.x / 4f, gameObject.transform.localScale.x / 2f);
-						GO1.gameObject.transform.localScale = new Vector3(escalaAA, escalaAA, 1f);
+						GO1.transform.localScale = new Vector3(escalaAA, escalaAA, 1f);
 						GO1.GetComponent<Rigidbody2D>().mass = GO1.GetComponent<Rigidbody2D>().mass * escalaAA;
 						GO1.GetComponent<Rigidbody2D>().velocity = normal * -velocidadAA.magnitude;
 						GO1.GetComponent<Rigidbody2D>().angularVelocity = angularAA * Random.Range(-4f, 4f);
@@ -71,16 +71,16 @@ public class DestruyoRocas : MonoBehaviour {
 
 			Rigidbody2D rr = GetComponent<Rigidbody2D>();
 			// Fire spawns at the height of the lava's parent, under the rock.
-			Vector2 PosSuelo = new Vector2(transform.position.x, other.transform.parent.transform.position.y);
-			GameObject LavaGO = Instantiate(FuegoLava, PosSuelo, Quaternion.identity) as GameObject;
-			LavaGO.transform.SetParent(other.transform.parent.transform);
+			Vector2 PosSuelo = new Vector2(transform.position.x, other.transform.parent.position.y);
+			GameObject LavaGO = Instantiate(FuegoLava, PosSuelo, Quaternion.identity);
+			LavaGO.transform.SetParent(other.transform.parent);
 
 			rr.velocity = new Vector2(0f, 0f);
 			rr.angularVelocity = rr.angularVelocity / 5.0f;
 			rr.angularDrag = 1.0f;
 			rr.drag = 1.0f;
 			// Gravity grows with the rock's height above the lava's parent.
-			rr.gravityScale = transform.position.y - other.transform.parent.transform.position.y;
+			rr.gravityScale = transform.position.y - other.transform.parent.position.y;
 
 			// Removed 1 s after touching lava, whatever its fade.
 			StartCoroutine ("MatoPiedra");

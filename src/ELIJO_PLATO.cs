@@ -20,9 +20,8 @@ public class ELIJO_PLATO : MonoBehaviour {
 			PlayerPrefs.SetFloat("TiempoCheckpoint",0f);
 		}else{
 			GameObject.Find("Penalizacion").GetComponent<Animator>().SetTrigger("Visible");
-			float aux=PlayerPrefs.GetFloat("TiempoCheckpoint");
 			// Each restart from a checkpoint adds 1 to the stored checkpoint time as a penalty.
-			PlayerPrefs.SetFloat("TiempoCheckpoint",aux+1);
+			PlayerPrefs.SetFloat("TiempoCheckpoint",PlayerPrefs.GetFloat("TiempoCheckpoint")+1);
 			// Spawns 1 unit to the right of the saved checkpoint.
 			positionCheckpoint=new Vector2(PlayerPrefs.GetFloat("checkpoint_x")+1f,PlayerPrefs.GetFloat("checkpoint_y"));
 
@@ -40,8 +39,8 @@ public class ELIJO_PLATO : MonoBehaviour {
 			}
 			PlatoCreado=true;
 			// Prefab path is "PLATOS/PLATO" plus the number, so vehicle 2 loads "PLATOS/PLATO2".
-			NuevoPlato=((GameObject) Instantiate(Resources.Load("PLATOS/PLATO"+numPlato),(Vector2)new Vector2(0,-0.06f),Quaternion.identity));
-			NuevoPlato.transform.position=(Vector2)positionCheckpoint;
+			NuevoPlato=((GameObject) Instantiate(Resources.Load("PLATOS/PLATO"+numPlato),new Vector2(0,-0.06f),Quaternion.identity));
+			NuevoPlato.transform.position=positionCheckpoint;
 			NuevoPlato.transform.parent=GameObject.Find("_PLATO_TODO").transform;
 			NuevoPlato.name="PLATO";
 			NuevoPlato.GetComponent<PlatoScript>().enabled=true;

@@ -64,7 +64,7 @@ public class HumoMoto : MonoBehaviour {
 
 			{
 
-				GameObject Hum = Instantiate(this.gameObject, this.transform.position, transform.rotation) as GameObject;
+				GameObject Hum = Instantiate(this.gameObject, this.transform.position, transform.rotation);
 
 				// Copies must be marked as such or every clone would keep spawning more smoke.
 				Hum.GetComponent<HumoMoto>().copia = true;

@@ -20,12 +20,12 @@ public class TrampaRocas : MonoBehaviour
 
             if(HIJO.name == "LimiteIzq")
             {
-                Xmin = HIJO.transform.localPosition.x;
+                Xmin = HIJO.localPosition.x;
             }
 
             if(HIJO.name == "LimiteDer")
             {
-                Xmax = HIJO.transform.localPosition.x;
+                Xmax = HIJO.localPosition.x;
             }
         }
     }
@@ -42,12 +42,12 @@ public class TrampaRocas : MonoBehaviour
             for(int ROCAS = 0; ROCAS < cantidad; ROCAS ++)
             {
                 // Integer Random.Range(0,6) gives a height offset of 0 to 5 whole units.
-                GameObject NuevaRoca = Instantiate(RocaCae, new Vector3(transform.position.x+Random.Range(Xmin, Xmax), transform.position.y+Random.Range(0,6)) , Quaternion.identity) as GameObject;
+                GameObject NuevaRoca = Instantiate(RocaCae, new Vector3(transform.position.x+Random.Range(Xmin, Xmax), transform.position.y+Random.Range(0,6)) , Quaternion.identity);
                 NuevaRoca.name = "ROCA_INICIAL";
 
                 // Scale and mass both shrink with Tam, e.g. Tam 0.5 halves the prefab mass.
                 float Tam = Random.Range(0.3f, Tamanio);
-                NuevaRoca.gameObject.transform.localScale = new Vector3(Tam,Tam,1);
+                NuevaRoca.transform.localScale = new Vector3(Tam,Tam,1);
                 NuevaRoca.GetComponent<Rigidbody2D>().mass *= Tam;
 
 

@@ -17,7 +17,7 @@ public class CajitasScript : MonoBehaviour {
 
 		// Contacts in the first 0.3 s are silent; volume is impact speed divided by 4.
 		if (Time.time > 0.3f)
-			GetComponent<PlaySFXPropio> ().PLAYmeVol ((float)coli.relativeVelocity.magnitude / 4f);
+			GetComponent<PlaySFXPropio> ().PLAYmeVol (coli.relativeVelocity.magnitude / 4f);
 
 	}
 

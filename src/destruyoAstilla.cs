@@ -41,9 +41,9 @@ public class destruyoAstilla : MonoBehaviour
         {
             Rigidbody2D RB = GetComponent<Rigidbody2D>();
             // Fire spawns at the lava surface height, taken from the trigger's parent.
-            Vector2 aca = new Vector2(transform.position.x, other.transform.parent.transform.position.y);
-            GameObject FUEGO = Instantiate(FuegoLava, aca, Quaternion.identity) as GameObject;
-            FUEGO.transform.SetParent(other.transform.parent.transform);
+            Vector2 aca = new Vector2(transform.position.x, other.transform.parent.position.y);
+            GameObject FUEGO = Instantiate(FuegoLava, aca, Quaternion.identity);
+            FUEGO.transform.SetParent(other.transform.parent);
 
             RB.velocity = new Vector2(0,0);
             RB.angularVelocity = RB.angularVelocity/10;
@@ -51,7 +51,7 @@ public class destruyoAstilla : MonoBehaviour
             RB.drag = 1;
             // Gravity scale equals height above the lava surface, so pieces deeper below get
             // negative gravity and float back up.
-            RB.gravityScale = transform.position.y-other.transform.parent.transform.position.y;
+            RB.gravityScale = transform.position.y-other.transform.parent.position.y;
             this.StartCoroutine("MatoPiedra");
         }
         
