@@ -22,8 +22,8 @@ public class ARMADO_RANKING : MonoBehaviour {
 
     //GOOGLE
     string IDLeaderBoardActual;
-    Dictionary<string, string> dictionary1 = new Dictionary<string, string>();
-    Dictionary<string, string[]> dictionary2 = new Dictionary<string, string[]>();
+    Dictionary<string, string> dictionaryHighScores = new Dictionary<string, string>();
+    Dictionary<string, string[]> dictionaryDatosPos = new Dictionary<string, string[]>();
     Dictionary<string, Text> dictionaryTexts = new Dictionary<string, Text>();
     Dictionary<string, SpriteRenderer> dictionaryPortraits = new Dictionary<string, SpriteRenderer>();
     Dictionary<string, RawImage> dictionaryPortraitsRaw = new Dictionary<string, RawImage>();
@@ -417,17 +417,17 @@ public class ARMADO_RANKING : MonoBehaviour {
     void ColorBt(Button BTN, bool BtON)
     {
         ColorBlock btnColor = BTN.colors;
-        Color NOColor = BTN.colors.pressedColor;
-        Color SIColor = BTN.colors.disabledColor;
+        Color ColorON = BTN.colors.pressedColor;
+        Color ColorOFF = BTN.colors.disabledColor;
         if (BtON)
         {
-            btnColor.normalColor = NOColor;
-            btnColor.highlightedColor = NOColor;
+            btnColor.normalColor = ColorON;
+            btnColor.highlightedColor = ColorON;
         }
         else
         {
-            btnColor.normalColor = SIColor;
-            btnColor.highlightedColor = SIColor;
+            btnColor.normalColor = ColorOFF;
+            btnColor.highlightedColor = ColorOFF;
         }
         BTN.colors = btnColor;
     }
@@ -452,19 +452,19 @@ public class ARMADO_RANKING : MonoBehaviour {
         for (int i = 1; i <= 10; i++)
         {
 
-            dictionary1["HighScore_" + Pnt + Lvl + "_Pos" + i] = PlayerPrefs.GetString("HighScore_" + Pnt + Lvl + "_Pos" + i);
+            dictionaryHighScores["HighScore_" + Pnt + Lvl + "_Pos" + i] = PlayerPrefs.GetString("HighScore_" + Pnt + Lvl + "_Pos" + i);
             // Needs at least three comma fields in every slot. A missing key gives an empty
             // string, and [2] then throws.
-            dictionary2["DatosPos" + i] = dictionary1["HighScore_" + Pnt + Lvl + "_Pos" + i].Split(',');
+            dictionaryDatosPos["DatosPos" + i] = dictionaryHighScores["HighScore_" + Pnt + Lvl + "_Pos" + i].Split(',');
             dictionaryPortraitsRaw["PortraitRaw" + i].enabled = false;
         }
 
         for (int i = 1; i <= 10; i++)
         {
             
-           if (dictionary2["DatosPos" + i][2] != string.Empty)
+           if (dictionaryDatosPos["DatosPos" + i][2] != string.Empty)
                 {
-                    dictionaryTexts["Nombre" + i].text = dictionary2["DatosPos" + i][2];
+                    dictionaryTexts["Nombre" + i].text = dictionaryDatosPos["DatosPos" + i][2];
                     if (i > 3)
                     {
                         Color colorFila = GameObject.Find("Lista" + i).GetComponent<Image>().color;
@@ -491,13 +491,13 @@ public class ARMADO_RANKING : MonoBehaviour {
                 GameObject.Find("Lista" + i).GetComponent<Image>().color = colorFila;
 
 
-                dictionaryTexts["Nombre" + i].text = MisVariables.NOMBRESPILOTOS[int.Parse(dictionary2["DatosPos" + i][1])];
+                dictionaryTexts["Nombre" + i].text = MisVariables.NOMBRESPILOTOS[int.Parse(dictionaryDatosPos["DatosPos" + i][1])];
 
 
-                dictionaryPortraits["Portrait" + i].sprite = Resources.LoadAll<Sprite>("PlatosChicos/Plato")[int.Parse(dictionary2["DatosPos" + i][1])];
+                dictionaryPortraits["Portrait" + i].sprite = Resources.LoadAll<Sprite>("PlatosChicos/Plato")[int.Parse(dictionaryDatosPos["DatosPos" + i][1])];
 
             }
-            dictionaryTexts["Tiempo" + i].text = FormatTimer(float.Parse(dictionary2["DatosPos" + i][0]));
+            dictionaryTexts["Tiempo" + i].text = FormatTimer(float.Parse(dictionaryDatosPos["DatosPos" + i][0]));
         }
         Debug.Log("POS 11?: " + PlayerPrefs.GetString("HighScore_" + Pnt + Lvl + "_Pos11"));
     }

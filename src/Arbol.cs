@@ -65,9 +65,9 @@ public class Arbol : MonoBehaviour {
 
 	}
 
-	void Wiggler2D(float velo){
+	void Wiggler2D(float periodo){
 
-		float t = (Time.time - timeStart)/velo;// ajustar para la velocidad
+		float t = (Time.time - timeStart)/periodo;// ajustar para la velocidad
 		float result = curve.Evaluate (t);
 
 		// Past t = 1 a new target is picked and the timer restarts; this frame does not move.

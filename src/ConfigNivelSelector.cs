@@ -411,9 +411,8 @@ public class ConfigNivelSelector : MonoBehaviour {
 		// Example: 83.47 gives 1 minute, 23 seconds and 47 hundredths, shown "01:23:47".
 		float minutos = Mathf.Floor(tiempo/60);
 		float segundos =  Mathf.Floor(tiempo%60);
-		// Despite the name, this is hundredths, two digits.
-		float milesimas = Mathf.Floor((tiempo-(minutos*60)-segundos)*100);
-		string mTime = minutos.ToString("00")+":"+segundos.ToString("00")+":"+milesimas.ToString("00");
+		float centesimas = Mathf.Floor((tiempo-(minutos*60)-segundos)*100);
+		string mTime = minutos.ToString("00")+":"+segundos.ToString("00")+":"+centesimas.ToString("00");
 		return mTime;
 	}
 }

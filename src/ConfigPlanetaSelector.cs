@@ -124,11 +124,11 @@ public class ConfigPlanetaSelector : MonoBehaviour {
 					
 					for (int J = 1; J <= 11; J++)
 					{
-						string mN = PlayerPrefs.GetString ("HighScore_"+LvlNow+I+"_Pos"+J);
+						string datosPos = PlayerPrefs.GetString ("HighScore_"+LvlNow+I+"_Pos"+J);
 						
 						// Only the first filled position counts per track; a position-11 entry
 						// adds nothing, and neither does a position with no entry stored.
-						if(mN.Split(',').Length > 2 && mN.Split(',')[2] != string.Empty)
+						if(datosPos.Split(',').Length > 2 && datosPos.Split(',')[2] != string.Empty)
 						{					
 							
 							if(J < 4 )

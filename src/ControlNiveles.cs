@@ -12,7 +12,7 @@ public class ControlNiveles : MonoBehaviour {
 
 
 	[HideInInspector] public bool pausa;
-	bool B;
+	bool pausaAplicada;
 	Animator[] misAnimators;
 	float[] PlayingAnimSpeed;
 	HingeJoint2D[] misTrampasAspas;
@@ -152,9 +152,9 @@ public class ControlNiveles : MonoBehaviour {
 			PausoJuego();
 		}
 
-		// B holds the pause state last applied, so freezing and restoring run once per change, not
-		// every frame.
-		if(pausa!=B){
+		// pausaAplicada holds the pause state last applied, so freezing and restoring run once per
+		// change, not every frame.
+		if(pausa!=pausaAplicada){
 			if(pausa==true){
 				// Speeds of every Animator are saved before only "trampa" and "Rayo" ones are
 				// zeroed, so resume can put each back by index.
@@ -192,7 +192,7 @@ public class ControlNiveles : MonoBehaviour {
 					}
 				}
 			}
-			B=pausa;
+			pausaAplicada=pausa;
 		}
 	}
 	/// <summary>
@@ -463,56 +463,56 @@ public class ControlNiveles : MonoBehaviour {
 		// Scene names are read as P<world>N<level>, e.g. "P2N7": world '2' at index 1, level "7"
 		// from index 3, and index 4 if present for levels of two digits, so "P2N12" gives level 12
 		// and next 13.
-		string Num1=string.Empty+NombreEscena[1];
-		string Num2String=string.Empty+NombreEscena[3];
+		string Mundo=string.Empty+NombreEscena[1];
+		string NivelString=string.Empty+NombreEscena[3];
 		if(NombreEscena.Length>4){
-			Num2String+=NombreEscena[4];
+			NivelString+=NombreEscena[4];
 		}
-		int Num2Int=int.Parse(Num2String) +1;
+		int NivelSiguiente=int.Parse(NivelString) +1;
 		// World "0" is the demo world; after its level 4 it goes to MenuP1.
-		if(Num1!="0"){
+		if(Mundo!="0"){
 			//No soy mundo Demo
 			if(!DEMO){
 				// Past level 15 the game moves to the next world's menu, or to FINAL after world
 				// 3.
-				if(Num2Int==16){
-					if(Num1=="3"){
+				if(NivelSiguiente==16){
+					if(Mundo=="3"){
 						GameObject.Find("LOADING").GetComponent<LOADING_CIRCLE>().LOADING();
 						SceneManager.LoadScene("FINAL");
 					}else{
-						Num1=(int.Parse(Num1)+1).ToString();
+						Mundo=(int.Parse(Mundo)+1).ToString();
 						GameObject.Find("LOADING").GetComponent<LOADING_CIRCLE>().LOADING();
-						SceneManager.LoadScene("MenuP"+Num1);
+						SceneManager.LoadScene("MenuP"+Mundo);
 					}
 				}else{
 					GameObject.Find("LOADING").GetComponent<LOADING_CIRCLE>().LOADING();
-					Variables.PlanetaActual=int.Parse(Num1);
-					SceneManager.LoadScene("P"+Num1+"N"+Num2Int);
+					Variables.PlanetaActual=int.Parse(Mundo);
+					SceneManager.LoadScene("P"+Mundo+"N"+NivelSiguiente);
 				}
 			}else{
 				Debug.Log ("BOTON SIGUIENTE!!");
 				// In demo mode only world 1 advances; after its level 5 it goes to MenuP2, and
 				// other worlds load nothing.
-				if(Num1=="1"){
-					if(Num2Int==6){
-						Num1=(int.Parse(Num1)+1).ToString();
+				if(Mundo=="1"){
+					if(NivelSiguiente==6){
+						Mundo=(int.Parse(Mundo)+1).ToString();
 						GameObject.Find("LOADING").GetComponent<LOADING_CIRCLE>().LOADING();
-						SceneManager.LoadScene("MenuP"+Num1);
+						SceneManager.LoadScene("MenuP"+Mundo);
 					}else{
 						GameObject.Find("LOADING").GetComponent<LOADING_CIRCLE>().LOADING();
-						Variables.PlanetaActual=int.Parse(Num1);
-						SceneManager.LoadScene("P"+Num1+"N"+Num2Int);
+						Variables.PlanetaActual=int.Parse(Mundo);
+						SceneManager.LoadScene("P"+Mundo+"N"+NivelSiguiente);
 					}
 				}
 			}
 		}else{
-			if(Num2Int==5){
-				Num1=(int.Parse(Num1)+1).ToString();
+			if(NivelSiguiente==5){
+				Mundo=(int.Parse(Mundo)+1).ToString();
 				GameObject.Find("LOADING").GetComponent<LOADING_CIRCLE>().LOADING();
-				SceneManager.LoadScene("MenuP"+Num1);
+				SceneManager.LoadScene("MenuP"+Mundo);
 			}else{
 				GameObject.Find("LOADING").GetComponent<LOADING_CIRCLE>().LOADING();
-				SceneManager.LoadScene("P"+Num1+"N"+Num2Int);
+				SceneManager.LoadScene("P"+Mundo+"N"+NivelSiguiente);
 			}
 		}
 	}
@@ -556,8 +556,8 @@ public class ControlNiveles : MonoBehaviour {
 		// Names of length 4 or 5 are treated as level scenes of the P<world>N<level> form;
 		// anything else goes back to the scene saved in "EscenaAnterior".
 		if(NombreEscena.Length==4 || NombreEscena.Length==5){
-			string NievelX="MenuP"+NombreEscena[1];
-			SceneManager.LoadScene(NievelX);
+			string MenuPlaneta="MenuP"+NombreEscena[1];
+			SceneManager.LoadScene(MenuPlaneta);
 		}else{
 			SceneManager.LoadScene(PlayerPrefs.GetString("EscenaAnterior"));
 		}

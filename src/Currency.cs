@@ -30,8 +30,8 @@ public class Currency : MonoBehaviour {
         // instance it was called on.
         Curr = this;
 
-        CreditsTxt = GameObject.Find("CreditsTxt").gameObject.GetComponent<Text>();
-        CreditsAddedTxt = GameObject.Find("CreditsAddedTxt").gameObject.GetComponent<Text>();
+        CreditsTxt = GameObject.Find("CreditsTxt").GetComponent<Text>();
+        CreditsAddedTxt = GameObject.Find("CreditsAddedTxt").GetComponent<Text>();
         MiCanvas = this.transform.FindChild("Canvas").transform;
 
         ImgSize = CreditsTxt.rectTransform.localScale;
@@ -54,7 +54,7 @@ public class Currency : MonoBehaviour {
 
         // The counter starts hidden and is shown at once only in the main menu. Other scenes bring
         // it in through Entro.
-        GameObject.Find("CreditsTxt").gameObject.SetActive(false);
+        GameObject.Find("CreditsTxt").SetActive(false);
         if (SceneManager.GetActiveScene().name == "MenuPrincipal")
         {
             CreditsTxt.gameObject.SetActive(true);
@@ -258,11 +258,11 @@ public class Currency : MonoBehaviour {
     void ShowAmountImg(float amount)
     {
         Vector2 posIni = new Vector2(0, 80);
-        ImgTxtCtrl go = Instantiate(ImgTxt).gameObject.GetComponent<ImgTxtCtrl>();
-        go.transform.SetParent(MiCanvas);
-        go.GetComponent<RectTransform>().localScale = new Vector3(0.5f, 0.5f, 0.5f);
-        go.GetComponent<RectTransform>().anchoredPosition = posIni;
-        go.NumImg(amount.ToString());
-        go.StartCoroutine("AnimNumImg", amount);
+        ImgTxtCtrl imgTxtCtrl = Instantiate(ImgTxt).GetComponent<ImgTxtCtrl>();
+        imgTxtCtrl.transform.SetParent(MiCanvas);
+        imgTxtCtrl.GetComponent<RectTransform>().localScale = new Vector3(0.5f, 0.5f, 0.5f);
+        imgTxtCtrl.GetComponent<RectTransform>().anchoredPosition = posIni;
+        imgTxtCtrl.NumImg(amount.ToString());
+        imgTxtCtrl.StartCoroutine("AnimNumImg", amount);
     }
 }

@@ -15,11 +15,11 @@ public class DesbloqueoPlato : MonoBehaviour {
 	/// must be longer than NumPlato for Remove to succeed.
 	/// </summary>
 	public void DesbloqueoPLATOnum(int NumPlato){
-		string MiString;
-		MiString=PlayerPrefs.GetString("Pilotos");
-		MiString = MiString.Remove(NumPlato,1);
-		MiString = MiString.Insert(NumPlato, "t"); 
-		PlayerPrefs.SetString("Pilotos",MiString);
+		string pilotos;
+		pilotos=PlayerPrefs.GetString("Pilotos");
+		pilotos = pilotos.Remove(NumPlato,1);
+		pilotos = pilotos.Insert(NumPlato, "t"); 
+		PlayerPrefs.SetString("Pilotos",pilotos);
 		// Records which vehicle was unlocked and flags that the new-vehicle notice is pending.
 		PlayerPrefs.SetInt("NuevoPortrait",NumPlato);
 		PlayerPrefs.SetInt("NUEVO_PLATO",1);

@@ -71,24 +71,24 @@ public class PiezasExplo : MonoBehaviour {
 
 
 
-		int si = Random.Range (0, 10);
+		int sentido = Random.Range (0, 10);
 
 		// Values 6 to 9 send the piece one way and 0 to 5 the other.
-		if (si > 5) {
+		if (sentido > 5) {
 
-			si = 1;
+			sentido = 1;
 
 		} 
 		else 
 		{
 
-			si = -1;
+			sentido = -1;
 
 		}
 
 
 
-		float alanteAtras = Random.Range (4, 8)*si;
+		float alanteAtras = Random.Range (4, 8)*sentido;
 
 
 

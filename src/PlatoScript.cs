@@ -419,7 +419,7 @@ public class PlatoScript : MonoBehaviour
                     propulsorNinguno();
                 }
                 //GUI -----------------------
-                TimerText.text = FormatTimer(TiempoNivel).ToString();
+                TimerText.text = FormatTimer(TiempoNivel);
                 //GUI -----------------------
                 actualizoBarraCombustible();
             }
@@ -595,7 +595,7 @@ public class PlatoScript : MonoBehaviour
         // Fuel is read on a 0 to 100 scale, so 100 fills the bar. The flame sprites are clamped to
         // between 0.4 and 0.7 of their scale, and the side flames use half of that.
         float fuelPorcentaje = combustible / 100;
-        BarraFuel.GetComponent<Image>().fillAmount = Mathf.Lerp(BarraFuel.GetComponent<Image>().fillAmount, fuelPorcentaje, 0.1f);
+        BarraFuel.fillAmount = Mathf.Lerp(BarraFuel.fillAmount, fuelPorcentaje, 0.1f);
         // Green and blue fade as fuel drops. At 50 fuel the colour is (1, 0.7, 1). At 15 fuel it
         // is (1, 0, 0.6). At 0 it is (1, 0, 0.3), so the bar reddens as it empties.
         Color fuelGUI = new Color(1, (Mathf.Clamp((combustible/50)-0.3f,0,1)), (Mathf.Clamp((combustible / 50)+0.3f, 0, 1)), 1);
@@ -618,7 +618,7 @@ public class PlatoScript : MonoBehaviour
                 if (cantFrenos > 0)
                 {
                     frenoUsado = true;
-                    TimerFreno.GetComponent<Image>().fillAmount = 0;
+                    TimerFreno.fillAmount = 0;
                     GetComponent<Rigidbody2D>().angularVelocity = 0;
                     // The boost is a single impulse of twice the thruster force along the ship's
                     // up axis. Angular velocity is zeroed first so the boost is not skewed by an
@@ -629,9 +629,9 @@ public class PlatoScript : MonoBehaviour
                     CargasFrenoText.text = "x" + cantFrenos;
                     fuegoNitroSprite.enabled = true;
                     fuegoNitroSprite.Play("NITRO", 0, 0);
-                    Transform instaNitro = Instantiate(HumoPropulsores, fuegoNitroSprite.gameObject.transform.position, fuegoNitroSprite.gameObject.transform.rotation) as Transform;
+                    Transform instaNitro = Instantiate(HumoPropulsores, fuegoNitroSprite.gameObject.transform.position, fuegoNitroSprite.gameObject.transform.rotation);
                     instaNitro.GetComponent<SpriteRenderer>().color = new Color(0.3f, 0.8f, 1, 0.4f);
-                    instaNitro.gameObject.transform.localScale = new Vector2(1.5f,1.5f);
+                    instaNitro.localScale = new Vector2(1.5f,1.5f);
                 }
             }
         }
@@ -640,21 +640,21 @@ public class PlatoScript : MonoBehaviour
     {
         if (frenoUsado)
         {
-            if (TimerFreno.GetComponent<Image>().fillAmount < 1)
+            if (TimerFreno.fillAmount < 1)
             {
                 // The bar refills by 0.005 per frame, so a full recharge takes 200 frames and
                 // depends on frame rate. Image clamps fillAmount to 1, which lets the equality
                 // test below become true.
-                TimerFreno.GetComponent<Image>().fillAmount += 0.005f;
+                TimerFreno.fillAmount += 0.005f;
             }
-            if (TimerFreno.GetComponent<Image>().fillAmount == 1)
+            if (TimerFreno.fillAmount == 1)
             {
                 frenoUsado = false;
             }
         }
         // The button colour eases back to white only when the bar is full and charges remain. With
         // no charges it stays red.
-        if (TimerFreno.GetComponent<Image>().fillAmount == 1 && cantFrenos > 0)
+        if (TimerFreno.fillAmount == 1 && cantFrenos > 0)
         {
             BTFreno.color = Color.Lerp(BTFreno.color, Color.white, 0.1f);
         }
@@ -1275,7 +1275,7 @@ public class PlatoScript : MonoBehaviour
             Instantiate(NaveExplosion, transform.position, transform.rotation);
             if (electrocutado)
             {
-                Transform instaElectrocutado = Instantiate(Electrocutado, transform.position, Quaternion.identity) as Transform;
+                Transform instaElectrocutado = Instantiate(Electrocutado, transform.position, Quaternion.identity);
                 instaElectrocutado.GetComponentInChildren<macacoElectrocutado>().MiColor = colorRayo;
             }
             else
@@ -1293,7 +1293,7 @@ public class PlatoScript : MonoBehaviour
             // inclusive loop spawns 5 to 8 pieces. Only the last one gets the joda flag.
             for (int i = 0;i <= CantPiezas;i++)
             {
-                Transform instaPieza = Instantiate(PiezasExplosion, transform.position, Quaternion.identity) as Transform;
+                Transform instaPieza = Instantiate(PiezasExplosion, transform.position, Quaternion.identity);
                 if ( i == CantPiezas)
                 {
                     instaPieza.GetComponentInChildren<PiezasExplo>().joda = true;
@@ -1344,17 +1344,17 @@ public class PlatoScript : MonoBehaviour
     }
     void HabilitoSigNivel()
     {
-        string pp = "" + NombreEscena[1];
-        string pn = "" + NombreEscena[3];
+        string numPlaneta = "" + NombreEscena[1];
+        string numNivel = "" + NombreEscena[3];
         if(NombreEscena.Length>4)
         {
-            pn+= NombreEscena[4];
+            numNivel+= NombreEscena[4];
         }
-        string pilotista = PlayerPrefs.GetString("P" + pp);
+        string pilotista = PlayerPrefs.GetString("P" + numPlaneta);
         
         // Each planet's progress string holds one 't' or 'f' per level position. Unlocking sets
         // the character at the next level's index to 't'.
-        int sigNivel = int.Parse(pn) + 1;
+        int sigNivel = int.Parse(numNivel) + 1;
         if (!DEMO)
         {
             // When the next index is past the string, the planet is done and the current level
@@ -1363,26 +1363,26 @@ public class PlatoScript : MonoBehaviour
             {
                 pilotista = pilotista.Remove(sigNivel, 1);
                 pilotista = pilotista.Insert(sigNivel, "t");
-                PlayerPrefs.SetString("P" + pp, pilotista);
-                PlayerPrefs.SetString("NivelActual", "P" + pp + "N" + sigNivel);
+                PlayerPrefs.SetString("P" + numPlaneta, pilotista);
+                PlayerPrefs.SetString("NivelActual", "P" + numPlaneta + "N" + sigNivel);
             }
-            else if (int.Parse(pp) + 1 < PlayerPrefs.GetInt("TotalPlanetas"))
+            else if (int.Parse(numPlaneta) + 1 < PlayerPrefs.GetInt("TotalPlanetas"))
             {
-                int sigPlaneta = int.Parse(pp) + 1;
+                int sigPlaneta = int.Parse(numPlaneta) + 1;
                 MiNivelActual = "P" + sigPlaneta + "N1";
                 PlayerPrefs.SetString("NivelActual", MiNivelActual);
             }
         }
         else
         {
-            if (pp == "1")
+            if (numPlaneta == "1")
             {
                 if (sigNivel < 6)
                 {
                     pilotista = pilotista.Remove(sigNivel, 1);
                     pilotista = pilotista.Insert(sigNivel, "t");
-                    PlayerPrefs.SetString("P" + pp, pilotista);
-                    PlayerPrefs.SetString("NivelActual", "P" + pp + "N" + sigNivel);
+                    PlayerPrefs.SetString("P" + numPlaneta, pilotista);
+                    PlayerPrefs.SetString("NivelActual", "P" + numPlaneta + "N" + sigNivel);
                 }
                 else
                 {
@@ -1399,9 +1399,9 @@ public class PlatoScript : MonoBehaviour
         }
         if (escuelita)
         {
-            if (pn == "4")
+            if (numNivel == "4")
             {
-                int sigPlaneta = Mathf.RoundToInt(int.Parse(pp) + 1);
+                int sigPlaneta = int.Parse(numPlaneta) + 1;
                 string pilotista2 = PlayerPrefs.GetString("P" + sigPlaneta);
                 pilotista2 = pilotista2.Remove(0, 2);
                 pilotista2 = pilotista2.Insert(0, "tt");
@@ -1411,21 +1411,21 @@ public class PlatoScript : MonoBehaviour
         }
         else
         {
-            if (pn == "10")
+            if (numNivel == "10")
             {
-                int ppe = Mathf.RoundToInt(int.Parse(pp) + 1);
+                int sigPlaneta = int.Parse(numPlaneta) + 1;
                 // A new planet is opened only if it exists and is still locked, which is checked
                 // by its first character being 'f'. This is also what makes the 500-credit bonus a
                 // one-time award.
-                if (ppe < PlayerPrefs.GetInt("TotalPlanetas"))
+                if (sigPlaneta < PlayerPrefs.GetInt("TotalPlanetas"))
                 {
-                    string pilotistaPE = PlayerPrefs.GetString("P" + ppe);
+                    string pilotistaPE = PlayerPrefs.GetString("P" + sigPlaneta);
                     if (pilotistaPE[0] == 'f')
                     {
                         pilotistaPE = pilotistaPE.Remove(0, 2);
                         pilotistaPE = pilotistaPE.Insert(0, "tt");
-                        PlayerPrefs.SetString("P" + ppe, pilotistaPE);
-                        ControlNiveles.NewPlanetPopup(ppe);
+                        PlayerPrefs.SetString("P" + sigPlaneta, pilotistaPE);
+                        ControlNiveles.NewPlanetPopup(sigPlaneta);
                         Currency.Curr.SpaceCredit(500);
                     }
                 }
@@ -1490,12 +1490,12 @@ public class PlatoScript : MonoBehaviour
     }
     bool ChckRequisitoPlatoNuevo()
     {
-        bool sinUsarCheckpoint = true, desbloqueo = false;
-        // sinUsarCheckpoint ends up false when no checkpoint is stored. The unlocks below that
-        // test !sinUsarCheckpoint therefore need a run with no checkpoint saved.
+        bool conCheckpoint = true, desbloqueo = false;
+        // conCheckpoint ends up false when no checkpoint is stored. The unlocks below that
+        // test !conCheckpoint therefore need a run with no checkpoint saved.
         if(PlayerPrefs.GetFloat("checkpoint_x") == 0 && PlayerPrefs.GetFloat("checkpoint_y") == 0)
         {
-            sinUsarCheckpoint = false;
+            conCheckpoint = false;
         }
         if (POSICIONRANKING == 1)
         {
@@ -1527,7 +1527,7 @@ public class PlatoScript : MonoBehaviour
             }
             if (PntNum == "3")
             {
-                if (!sinUsarCheckpoint)
+                if (!conCheckpoint)
                 {
                     if (lvlNum == "5")
                     {
@@ -1547,7 +1547,7 @@ public class PlatoScript : MonoBehaviour
                 }
             }
         }
-        if (!sinUsarCheckpoint)
+        if (!conCheckpoint)
         {
             if (PntNum == "1")
             {

@@ -31,19 +31,19 @@ public class PlaySFXPropio : MonoBehaviour {
 
 	public AudioSource AddAudio()
 	{
-		AudioSource temp = gameObject.AddComponent<AudioSource>();
-			temp.clip = MiSFX;
-			temp.loop = loop;
-			temp.playOnAwake = false;
-			temp.volume = 1;
+		AudioSource nuevoAudio = gameObject.AddComponent<AudioSource>();
+			nuevoAudio.clip = MiSFX;
+			nuevoAudio.loop = loop;
+			nuevoAudio.playOnAwake = false;
+			nuevoAudio.volume = 1;
 			if (Sound3D) {
-				temp.spatialBlend = 1.0f;
+				nuevoAudio.spatialBlend = 1.0f;
 			} else {
-				temp.spatialBlend = 0.0f;
+				nuevoAudio.spatialBlend = 0.0f;
 			}
 		// 3D sounds fade out by 20 units.
-		temp.maxDistance = 20;
-		return temp;
+		nuevoAudio.maxDistance = 20;
+		return nuevoAudio;
 	}
 
 	public void PLAYme() {

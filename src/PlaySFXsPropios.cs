@@ -28,13 +28,13 @@ public class PlaySFXsPropios : MonoBehaviour {
 	
 	public AudioSource AddAudio()
 	{
-		AudioSource temp = gameObject.AddComponent<AudioSource>();
-		temp.loop = false;
-		temp.playOnAwake = false;
-		temp.volume = 1;
-		temp.spatialBlend = 1.0f;
-		temp.maxDistance = 20;
-		return temp;
+		AudioSource nuevoAudio = gameObject.AddComponent<AudioSource>();
+		nuevoAudio.loop = false;
+		nuevoAudio.playOnAwake = false;
+		nuevoAudio.volume = 1;
+		nuevoAudio.spatialBlend = 1.0f;
+		nuevoAudio.maxDistance = 20;
+		return nuevoAudio;
 	}
 	
 	public void PLAY0() {

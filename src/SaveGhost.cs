@@ -138,12 +138,12 @@ public class SaveGhost : MonoBehaviour
             GHOST.SetActive(false);
             return;
         }
-        StreamReader texto = new StreamReader(NomAlias);
-        while (!texto.EndOfStream)
+        StreamReader reader = new StreamReader(NomAlias);
+        while (!reader.EndOfStream)
         {
-            PosicionesGhost.Add(texto.ReadLine());
+            PosicionesGhost.Add(reader.ReadLine());
         }
-        texto.Close();
+        reader.Close();
 
     }
 

@@ -51,12 +51,12 @@ public class ScriptSFX : MonoBehaviour {
 
 	public AudioSource AddAudio()
 	{
-		AudioSource temp = gameObject.AddComponent<AudioSource>();
-		temp.loop = false;
-		temp.playOnAwake = false;
-		temp.volume = 1;
-		temp.spatialBlend = 0.5f;
-		return temp;
+		AudioSource nuevoAudio = gameObject.AddComponent<AudioSource>();
+		nuevoAudio.loop = false;
+		nuevoAudio.playOnAwake = false;
+		nuevoAudio.volume = 1;
+		nuevoAudio.spatialBlend = 0.5f;
+		return nuevoAudio;
 	}
 
 	// Update is called once per frame

@@ -161,10 +161,10 @@ public class Selector : MonoBehaviour {
     // COMPRA VS VIDEO:
 
     public void DesbloqueoPLATO() {
-        string Str = PlayerPrefs.GetString("Pilotos");
-        Str = Str.Remove(SeleccionActual, 1);
-        Str = Str.Insert(SeleccionActual, "t");
-        PlayerPrefs.SetString("Pilotos", Str);
+        string pilotos = PlayerPrefs.GetString("Pilotos");
+        pilotos = pilotos.Remove(SeleccionActual, 1);
+        pilotos = pilotos.Insert(SeleccionActual, "t");
+        PlayerPrefs.SetString("Pilotos", pilotos);
         PlayerPrefs.SetInt("PlayerPortrait", SeleccionActual);
         PlayerPrefs.SetInt("NUEVO_PLATO", 1);
         SceneManager.LoadScene (SceneManager.GetActiveScene ().name);
@@ -173,10 +173,10 @@ public class Selector : MonoBehaviour {
 	public void ComproPlato() {
 		// Deducts the credits before unlocking, then follows the same steps as DesbloqueoPLATO.
 		Currency.Curr.SpaceCredit2(-Variables.PRECIOS[SeleccionActual]);
-		string Str = PlayerPrefs.GetString("Pilotos");
-		Str = Str.Remove(SeleccionActual, 1);
-		Str = Str.Insert(SeleccionActual, "t");
-		PlayerPrefs.SetString("Pilotos", Str);
+		string pilotos = PlayerPrefs.GetString("Pilotos");
+		pilotos = pilotos.Remove(SeleccionActual, 1);
+		pilotos = pilotos.Insert(SeleccionActual, "t");
+		PlayerPrefs.SetString("Pilotos", pilotos);
 		PlayerPrefs.SetInt("PlayerPortrait", SeleccionActual);
         PlayerPrefs.SetInt("NUEVO_PLATO", 1);
 		SceneManager.LoadScene (SceneManager.GetActiveScene ().name);

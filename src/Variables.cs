@@ -331,42 +331,42 @@ public class Variables : MonoBehaviour
             PlayerPrefs.SetString("Reward_C", "false");
             PlayerPrefs.SetInt("Rewards", 0);
             //EL juego viene con HighScores predeterminados, solo por venir con el juego.
-			string tp;
+			string nivelesP0;
             // The string starts with two "f" and the loop adds three more, giving "fffff", five
             // characters.
-            tp = "ff";
+            nivelesP0 = "ff";
             for (int i = 2; i <= 4; i++)
             {
-                tp = tp + "f";
+                nivelesP0 = nivelesP0 + "f";
             }
-            PlayerPrefs.SetString("P0", tp);
-            string t;
+            PlayerPrefs.SetString("P0", nivelesP0);
+            string nivelesP1;
             // The string starts with "tt" and the loop adds 14 "f", giving 16 characters with only
             // the first two true.
-            t = "tt";
+            nivelesP1 = "tt";
             for (int i = 2; i <= 15; i++)
             {
-                t = t + "f";
+                nivelesP1 = nivelesP1 + "f";
             }
-            PlayerPrefs.SetString("P1", t);
-            string f;
+            PlayerPrefs.SetString("P1", nivelesP1);
+            string nivelesP2;
             // This gives 16 characters of "f". The same pattern repeats for P3 below.
-            f = "ff";
+            nivelesP2 = "ff";
             for (int i = 2; i <= 15; i++)
             {
-                f = f + "f";
+                nivelesP2 = nivelesP2 + "f";
             }
-            PlayerPrefs.SetString("P2", f);
-            string g;
-            g = "ff";
+            PlayerPrefs.SetString("P2", nivelesP2);
+            string nivelesP3;
+            nivelesP3 = "ff";
             for (int i = 2; i <= 15; i++)
             {
-                g = g + "f";
+                nivelesP3 = nivelesP3 + "f";
             }
-            PlayerPrefs.SetString("P3", g);
-            Debug.Log("P1: " + t);
-			Debug.Log("P2: " + f);
-			Debug.Log("P3: " + g);
+            PlayerPrefs.SetString("P3", nivelesP3);
+            Debug.Log("P1: " + nivelesP1);
+			Debug.Log("P2: " + nivelesP2);
+			Debug.Log("P3: " + nivelesP3);
             string namePos = string.Empty;
 			 // Slots 1 to 11 are written for each level, and slot 0 is never used. Slot 11 stays
 			 // ",," for every level, because only slots 1 to 10 are rebuilt between levels.
@@ -1236,53 +1236,53 @@ public class Variables : MonoBehaviour
         // the flag is set.
         if (TodoAbierto)
         {
-            string s = string.Empty;
+            string todosPilotos = string.Empty;
             for (int i = 0; i < NOMBRESPILOTOS.Length; i++)
             {
                 //Todos los personajes quedan desbloqueados.
                 if (i < 2)
                 {
-                    s = s + "t";
+                    todosPilotos = todosPilotos + "t";
                 }
                 else
                 {
                     // Both branches add "t", so all 22 pilots end up unlocked.
-                    s = s + "t";
+                    todosPilotos = todosPilotos + "t";
                 }
             }
-            PlayerPrefs.SetString("Pilotos", s);
-            string tp;
-            tp = "ff";
+            PlayerPrefs.SetString("Pilotos", todosPilotos);
+            string nivelesP0;
+            nivelesP0 = "ff";
             // P0 has the same 5 characters of "f" as a new player gets. Only P1 to P3 are opened
             // here.
             for (int i = 2; i <= 4; i++)
             {
-                tp = tp + "f";
+                nivelesP0 = nivelesP0 + "f";
             }
-            PlayerPrefs.SetString("P0", tp);
-            string t;
+            PlayerPrefs.SetString("P0", nivelesP0);
+            string nivelesP1;
             // P1, P2 and P3 each become 16 characters of "t". This is the same length as the
             // new-player strings, so code that reads them by position sees the same size.
-            t = "tt";
+            nivelesP1 = "tt";
             for (int i = 2; i <= 15; i++)
             {
-                t = t + "t";
+                nivelesP1 = nivelesP1 + "t";
             }
-            PlayerPrefs.SetString("P1", t);
-            string f;
-            f = "tt";
+            PlayerPrefs.SetString("P1", nivelesP1);
+            string nivelesP2;
+            nivelesP2 = "tt";
             for (int i = 2; i <= 15; i++)
             {
-                f = f + "t";
+                nivelesP2 = nivelesP2 + "t";
             }
-            PlayerPrefs.SetString("P2", f);
-            string g;
-            g = "tt";
+            PlayerPrefs.SetString("P2", nivelesP2);
+            string nivelesP3;
+            nivelesP3 = "tt";
             for (int i = 2; i <= 15; i++)
             {
-                g = g + "t";
+                nivelesP3 = nivelesP3 + "t";
             }
-            PlayerPrefs.SetString("P3", g);
+            PlayerPrefs.SetString("P3", nivelesP3);
         }
     }
 

@@ -66,18 +66,18 @@ public class WindowsDanceToMusic : MonoBehaviour {
 		}
 	}
 
-	void Accion(int num) {
-		if (num % 2 == 0) {
+	void Accion(int paso) {
+		if (paso % 2 == 0) {
 
-			bool temp = (Random.value > 0.5f);
-			float temp2 = Random.value;
-			int temp3 = Random.Range(0,3);
+			bool siguienteEnUno = (Random.value > 0.5f);
+			float valorCanal = Random.value;
+			int canal = Random.Range(0,3);
 
-			myColor[temp3] = temp2;
+			myColor[canal] = valorCanal;
 			// Sets one channel to a random value, another to 1 and the third to 0, producing a
 			// saturated colour.
-			myColor[(temp3 + (temp ? 1 : 2)) % 3] = 1.0f;
-			myColor[(temp3 + (temp ? 2 : 1)) % 3] = 0.0f; 
+			myColor[(canal + (siguienteEnUno ? 1 : 2)) % 3] = 1.0f;
+			myColor[(canal + (siguienteEnUno ? 2 : 1)) % 3] = 0.0f; 
 		} else {
 			myColor = new Color(1.0f,1.0f,1.0f);
 		}
