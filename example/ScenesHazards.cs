@@ -49,8 +49,8 @@ public static class ScenesHazards
 		chica.transform.position = new Vector2(-5, -0.66f);
 		chica.Add<BoxCollider2D>(b => { b.size = new Vector2(3, 1); b.offset = new Vector2(0, -0.5f); });
 		chica.Add<BoxCollider2D>(b => { b.isTrigger = true; b.size = new Vector2(3, 2); b.offset = new Vector2(0, 1); });
-		Transform barra = Obj("BarraFuel", chica.transform).transform;
-		chica.Add<FUEL>(f => { f.miBarra = barra.gameObject; f.FuelCarga = 100; });
+		GameObject barra = Obj("BarraFuel", chica.transform);
+		chica.Add<FUEL>(f => { f.miBarra = barra; f.FuelCarga = 100; });
 		chica.Add<SpriteRenderer>();
 		chica.Add<swapSprite>(w => { w.spriteON = Sprite("Niveles/recarga_on"); w.spriteOFF = Sprite("Niveles/recarga_off"); });
 		chica.Add<Animator>();

@@ -12,7 +12,7 @@ public static class ScenesLevel
 	{
 		Effects();
 		for (int n = 0; n <= 21; n++) Ship(n);
-		for (int n = 1; n <= 4; n++) { string name = "P0N" + n; Engine.RegisterScene(name, () => Level(true)); }
+		for (int n = 1; n <= 4; n++) Engine.RegisterScene("P0N" + n, () => Level(true));
 		for (int p = 1; p <= 3; p++)
 			for (int n = 1; n <= 15; n++) Engine.RegisterScene("P" + p + "N" + n, () => Level(false));
 		// The levels whose pilot unlocks need a hazard (secret crate, yellow lamps, red lamps).
@@ -82,8 +82,8 @@ public static class ScenesLevel
 
 		Pad("plat_SALIDA", "SALIDA", new Vector2(0, -0.66f), 3);
 		GameObject recarga = Pad("plat_RECARGA", "RECARGA", new Vector2(5, -0.66f), 4);
-		Transform barra = Obj("BarraFuel", recarga.transform).transform;
-		recarga.Add<FUEL>(f => { f.miBarra = barra.gameObject; f.FuelCarga = 100; });
+		GameObject barra = Obj("BarraFuel", recarga.transform);
+		recarga.Add<FUEL>(f => { f.miBarra = barra; f.FuelCarga = 100; });
 		recarga.Add<SpriteRenderer>(s => s.sprite = Sprite("Niveles/recarga_off"));
 		recarga.Add<swapSprite>(s => { s.spriteON = Sprite("Niveles/recarga_on"); s.spriteOFF = Sprite("Niveles/recarga_off"); });
 		recarga.Add<Animator>();

@@ -2,7 +2,7 @@ using GooglePlayGames;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 12 on the main menu: ConectoRankingGOOGLE signs in on the first start and keeps the
+/// <summary>On the main menu: ConectoRankingGOOGLE signs in on the first start and keeps the
 /// connect and disconnect buttons in step with the session; BT_Ranking shows the leaderboard.</summary>
 public class GoogleTests : MenuTest
 {

@@ -20,7 +20,7 @@ public class HazardTests : GameTest
 	}
 
 	static readonly (string, float)[] ToLeftPad = ToFuelPad.Select(p => (p.Item1 == "L" ? "R" : p.Item1 == "R" ? "L" : p.Item1, p.Item2)).ToArray();
-	static void Boost() { Host.Key("Space", true); Host.Wait(1 / 60f); Host.Key("Space", false); }
+	static void Boost() { Host.Key("Space", true); Host.Wait(1 / Host.Fps); Host.Key("Space", false); }
 
 	[Fact]
 	public void TheHazardsAboveTheFuelPadReactToTheShip()

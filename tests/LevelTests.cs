@@ -24,7 +24,7 @@ public class LevelTests : GameTest
 	}
 
 
-	static void Boost() { Host.Key("Space", true); Host.Wait(1 / 60f); Host.Key("Space", false); }
+	static void Boost() { Host.Key("Space", true); Host.Wait(1 / Host.Fps); Host.Key("Space", false); }
 
 	[Fact]
 	public void FlyingBurnsFuelAndTheFuelPadRefillsAndSavesTheCheckpoint()
@@ -36,7 +36,7 @@ public class LevelTests : GameTest
 		// The pad's sprite keeps what a call sets; an earlier checkpoint at the pad's height doesn't stop it saving.
 		SpriteRenderer pad = GameObject.Find("plat_RECARGA").GetComponent<SpriteRenderer>();
 		Host.Call("plat_RECARGA", "cambioSprite", "true");
-		Host.Wait(1 / 60f);
+		Host.Wait(1 / Host.Fps);
 		Assert.Equal("Niveles/recarga_on", pad.sprite.name);
 		Host.Call("plat_RECARGA", "cambioSprite", "false");
 		PlayerPrefs.SetFloat("checkpoint_y", -0.66f);
@@ -77,7 +77,7 @@ public class LevelTests : GameTest
 		Assert.Equal(Vector2.zero, Body.velocity);
 		Assert.Equal(timer, Text("timerGUI"));
 		Host.Call("_Scripts", "PausoJuego");
-		Host.Wait(1 / 60f);
+		Host.Wait(1 / Host.Fps);
 		Assert.True(Body.velocity.y > 3);
 
 		Fly(("LR", 1));
@@ -190,7 +190,7 @@ public class LevelTests : GameTest
 		Assert.True(Ship.TiempoNivel > saved + 1);
 
 		Host.Call("_Scripts", "BT_resetGame");
-		Host.Wait(1 / 60f);
+		Host.Wait(1 / Host.Fps);
 		Assert.Contains("Visible", Anim("PopUpCrash").triggers);
 		Host.Call("_Scripts", "ReseteoNivel");
 		Host.Wait(0.2f);

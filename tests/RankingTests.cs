@@ -7,7 +7,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 11, 12 and 15: the RANKING scene, Play Games and the ship on the game server.
+/// <summary>The RANKING scene, Play Games and the ship on the game server.
 /// The main menu signs in on the first start; scores of other players come from the stand-in.</summary>
 public class RankingTests : GameTest
 {
@@ -33,7 +33,7 @@ public class RankingTests : GameTest
 	/// <summary>Runs frames until the condition holds (the game server answers in real time).</summary>
 	static void WaitFor(Func<bool> done)
 	{
-		for (int i = 0; i < 300 && !done(); i++) Host.Wait(1 / 60f);
+		for (int i = 0; i < 300 && !done(); i++) Host.Wait(1 / Host.Fps);
 		Assert.True(done());
 	}
 
@@ -155,7 +155,7 @@ public class RankingTests : GameTest
 		finally { StopServer(server); Environment.SetEnvironmentVariable("GAME_SERVER_URL", null); }
 	}
 
-	/// <summary>Job 12's finish: the time goes to the level's board in milliseconds, then the ship to the
+	/// <summary>A level's finish: the time goes to the level's board in milliseconds, then the ship to the
 	/// server; the first medal reports its achievement; MuestroRanking shows the board.</summary>
 	[Fact]
 	public void AFinishedLevelReportsItsTimeAndFirstMedalThenSavesTheShip()

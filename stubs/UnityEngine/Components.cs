@@ -161,9 +161,9 @@ namespace UnityEngine
 	/// <summary>Plays by game time: isPlaying holds while the clip's length has not run out.</summary>
 	public class AudioSource : Behaviour
 	{
-		AudioClip playing;
+		AudioClip assignedClip;
 		/// <summary>Another clip stops the one playing, so the caller plays it anew.</summary>
-		public AudioClip clip { get => playing; set { if (value != playing) Stop(); playing = value; } }
+		public AudioClip clip { get => assignedClip; set { if (value != assignedClip) Stop(); assignedClip = value; } }
 		public float volume = 1, pitch = 1;
 		public bool loop, mute, playOnAwake = true;
 		public float spatialBlend, maxDistance = 500, minDistance = 1;

@@ -17,10 +17,10 @@ namespace UnityEngine
 		public WWW(string url)
 		{
 			this.url = url;
-			string b = Environment.GetEnvironmentVariable("GAME_SERVER_URL");
-			if (string.IsNullOrEmpty(b)) { err = "Cannot resolve destination host"; task = Task.CompletedTask; return; }
+			string serverUrl = Environment.GetEnvironmentVariable("GAME_SERVER_URL");
+			if (string.IsNullOrEmpty(serverUrl)) { err = "Cannot resolve destination host"; task = Task.CompletedTask; return; }
 			var u = new Uri(url);
-			string target = b.TrimEnd('/') + u.PathAndQuery;
+			string target = serverUrl.TrimEnd('/') + u.PathAndQuery;
 			task = Task.Run(async () =>
 			{
 				try
